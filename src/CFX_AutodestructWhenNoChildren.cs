@@ -1,0 +1,15 @@
+/*
+ * Destroys the object in the first frame in which it has no child transforms left.
+ */
+using UnityEngine;
+
+public class CFX_AutodestructWhenNoChildren : MonoBehaviour
+{
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (transform.childCount == 0)
+            GameObject.Destroy(gameObject);
+    }
+}
