@@ -1,0 +1,54 @@
+/*
+ * Each test starts the game as the example does, from a fresh data folder and a fresh engine,
+ * with the scripts' static fields as a new start leaves them, then drives it with the example's
+ * commands.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+    protected readonly string Data = Path.Combine(Path.GetTempPath(), "dressup-" + Guid.NewGuid().ToString("N"));
+
+    protected Play()
+    {
+        foreach (Type t in typeof(Splash).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+        }
+        Engine.Output = TextWriter.Null;
+        Host.Start(Data);
+    }
+
+    protected static void Run(params string[] lines)
+    {
+        foreach (string line in lines) Host.Run(line);
+    }
+
+    protected static GameObject Obj(string path) { return Engine.Find(path, true); }
+
+    protected static T Get<T>(string path) where T : class { return Obj(path).GetComponent<T>(); }
+
+    protected static string Show(string path) { return Host.Show(Obj(path)); }
+
+    protected static bool Printed(string line) { return Engine.Lines.Contains(line); }
+
+    protected static void NoErrors()
+    {
+        Assert.True(Engine.Errors == 0, string.Join("\n", Engine.Lines.Where(l => l.StartsWith("ERROR") || l.StartsWith("EXCEPTION"))));
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(Data, true); }
+        catch (IOException) { }
+    }
+}
