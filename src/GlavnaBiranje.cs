@@ -833,7 +833,7 @@ public class GlavnaBiranje : MonoBehaviour
             yield return null;
         }
 
-        if (time > 1f)
+        if (time >= 1f)
         {
             yield return new WaitForSeconds(0.2f);
             if (showAdds)
