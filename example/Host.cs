@@ -6,7 +6,7 @@
  *   press X Y, release X Y  mouse down / up at a screen point, a frame each
  *   touch X Y [X Y], move X Y [X Y], lift   fingers down, moved, lifted, a frame each
  *   key NAME                key down for a frame, then up for a frame (Escape is the back key)
- *   send NAME METHOD [ARG]  what a UI event or the phone's Java side does, then one frame
+ *   send NAME METHOD [ARG...] what a UI event or the phone's Java side does, then one frame
  *   show NAME               prints the object's state
  * A NAME with spaces goes in double quotes.
  */
@@ -72,7 +72,7 @@ public static class Host
                     Engine.Frame();
                     break;
                 case "send":
-                    Send(Object(words[1]), words[2], words.Count > 3 ? string.Join(" ", words.Skip(3)) : null);
+                    Send(Object(words[1]), words[2], words.Skip(3).ToList());
                     Engine.Frame();
                     break;
                 case "show":
@@ -132,26 +132,29 @@ public static class Host
         return Camera.main.WorldToScreenPoint(go.transform.TransformPoint(box == null ? Vector3.zero : box.center));
     }
 
-    static void Send(GameObject go, string method, string arg)
+    // A method of one parameter takes all the words as one argument; one of several takes a word each.
+    static void Send(GameObject go, string method, List<string> words)
     {
         if (method == "SetActive")
         {
-            go.SetActive(bool.Parse(arg));
+            go.SetActive(bool.Parse(words[0]));
             return;
         }
         bool found = false;
         foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
         {
             MethodInfo m = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+                .FirstOrDefault(x => x.Name == method && Takes(x.GetParameters().Length, words.Count));
             if (m == null) continue;
             found = true;
-            if (m.ReturnType == typeof(IEnumerator) && arg == null)
+            if (m.ReturnType == typeof(IEnumerator) && words.Count == 0)
             {
                 b.StartCoroutine(method);
                 continue;
             }
-            object[] args = arg == null ? new object[0] : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
+            ParameterInfo[] ps = m.GetParameters();
+            List<string> given = ps.Length == 1 ? new List<string> { string.Join(" ", words) } : words;
+            object[] args = ps.Select((p, i) => Convert(given[i], p.ParameterType)).ToArray();
             Engine.Call(() =>
             {
                 object result = m.Invoke(b, args);
@@ -159,6 +162,11 @@ public static class Host
             });
         }
         if (!found) throw new ArgumentException("no behaviour of " + go.name + " has " + method);
+    }
+
+    static bool Takes(int parameters, int words)
+    {
+        return words == 0 ? parameters == 0 : parameters == 1 || parameters == words;
     }
 
     // A number, a string, or the object (or its component) at that path.

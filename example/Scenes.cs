@@ -40,6 +40,7 @@ public static partial class Scenes
     static AudioSource Audio(GameObject go, string clip, float length)
     {
         AudioSource a = go.AddComponent<AudioSource>();
+        a.playOnAwake = false;
         a.clip = clip == null ? null : new AudioClip(clip, length);
         return a;
     }
@@ -75,10 +76,6 @@ public static partial class Scenes
     }
 
     static void ScenaMain()
-    {
-    }
-
-    static void ScenaPlay()
     {
     }
 }

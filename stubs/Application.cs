@@ -178,6 +178,7 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
+        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get { return Engine.time < playingUntil; } }
 
         public void Play()
@@ -188,6 +189,13 @@ namespace UnityEngine
         }
 
         public void Stop() { playingUntil = -1; }
+
+        // The host's playOnAwake plays the clip when the source becomes active and enabled.
+        internal override void Activated(bool nowLive)
+        {
+            if (!nowLive || !enabled) Stop();
+            else if (playOnAwake) Play();
+        }
     }
 
     public static class AudioListener

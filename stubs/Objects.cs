@@ -172,6 +172,7 @@ namespace UnityEngine
                 if (isEnabled == value) return;
                 isEnabled = value;
                 if (this is MonoBehaviour && gameObject != null) Engine.Refresh(gameObject);
+                else if (gameObject != null && gameObject.live) Activated(value);
             }
         }
     }

@@ -16,14 +16,17 @@ public abstract class Play : IDisposable
 {
     protected readonly string Data = Path.Combine(Path.GetTempPath(), "dressup-" + Guid.NewGuid().ToString("N"));
 
+    // The scripts' static fields as they stand before any game code has run.
+    static readonly (FieldInfo, object)[] Statics = typeof(Splash).Assembly.GetTypes()
+        .Where(t => !t.IsGenericTypeDefinition)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, f.GetValue(null))).ToArray();
+
     protected Play()
     {
-        foreach (Type t in typeof(Splash).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-        {
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-        }
+        foreach ((FieldInfo field, object value) in Statics)
+            field.SetValue(null, value is Array ? ((Array)value).Clone() : value);
         Engine.Output = TextWriter.Null;
         Host.Start(Data);
     }
