@@ -74,8 +74,4 @@ public static partial class Scenes
         loading.AddComponent<LoadingScript>().textLoading = text.gameObject;
         loading.AddComponent<LoadingPhoto>().textLoading = text.gameObject;
     }
-
-    static void ScenaPlay()
-    {
-    }
 }

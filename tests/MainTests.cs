@@ -204,6 +204,7 @@ public class MainTests : Play
         Assert.True(Printed("[scene] Loading"));
         Run("wait 2");
         Assert.True(Printed("[scene] ScenaPlay"));
+        Assert.True(Obj("Scena2").activeSelf && !Obj("Scena1").activeSelf);
         Assert.Equal("ScenaMain", GlavnaBiranje.loadingScene);
         NoErrors();
     }
