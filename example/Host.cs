@@ -4,7 +4,7 @@
  *   wait SECONDS            runs the frames of that much game time
  *   tap NAME                mouse down on NAME's collider for a frame, then up for a frame
  *   press X Y, release X Y  mouse down / up at a screen point, a frame each
- *   touch X Y [X Y], move X Y [X Y], lift   fingers down, moved, lifted, a frame each
+ *   touch X Y [X Y], move X Y [X Y], lift   fingers down, moved (a frame each), lifted (a frame, then one with none)
  *   key NAME                key down for a frame, then up for a frame (Escape is the back key)
  *   send NAME METHOD [ARG...] what a UI event or the phone's Java side does, then one frame
  *   show NAME               prints the object's state
@@ -62,6 +62,7 @@ public static class Host
                     break;
                 case "lift":
                     Input.SetTouches(TouchPhase.Ended, Input.TouchPoints);
+                    Engine.Frame();
                     Engine.Frame();
                     break;
                 case "key":

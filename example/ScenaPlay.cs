@@ -3,8 +3,8 @@
  * element buttons, backgrounds, menus and dialogs, voices, localized texts, effects and the
  * layout helpers, wired as the inspector would. The camera (size 14) spans x -7.9 to 7.9 and
  * y -14 to 14; the buttons lie in front of the characters (z -4) and a dialog's buttons in
- * front of its Zatamni (z -7 and -6). The photo menu, ZadnjiEkran and PomerajLika are plain
- * objects for now.
+ * front of its Zatamni (z -7 and -6); the photo menu's and the finish screen's buttons lie at
+ * z -8, in front of the shared Zatamni (z -7).
  */
 using System.Linq;
 using UnityEngine;
@@ -175,14 +175,11 @@ public static partial class Scenes
         glavna.backMusic = backMusic;
         glavna.panelBottom = panel.transform;
 
-        // Dialogs and menus, and the photo menu and finish screen as plain objects for now.
+        // Dialogs and menus.
         GameObject about = Dialog("AboutDialog", "btnCloseAbout");
         GameObject shop = Dialog("ShopDialog", "btnCloseShopDialogSP");
         GameObject menuChoose = Dialog("MenuChoose", "btnTakePhoto", "btnLoadPhoto", "btnCloseMenuChoose");
         Animated(Obj("LoadingMain", menuChoose, 0f, 0f, -2f), "otvori", "otvoreno", "zatvori", "zatvoreno");
-        GameObject menuSlikanje = Plain("MenuSlikanje");
-        GameObject slikanje = Plain("Slikanje", menuSlikanje), ucitajSliku = Plain("UcitajSliku", menuSlikanje);
-        GameObject zadnjiEkran = Plain("ZadnjiEkran");
 
         Obj("ShopItemsScript").AddComponent<ShopItemsScript>().katanc = katanac;
         GameObject dugmiciKomunikacija = Obj("DugmiciKomunikacija");
@@ -190,7 +187,100 @@ public static partial class Scenes
         GameObject komunikacijaObj = Obj("Komunikacija");
         Komunikacija komunikacija = komunikacijaObj.AddComponent<Komunikacija>();
         komunikacija.Glavni = glavna.gameObject;
+
+        // The photo: the camera's or the gallery's picture behind the character, the photo menu
+        // (its buttons in front of the shared Zatamni), and the finish screen (Dialog first).
+        GameObject zatamni = Button("Zatamni", null, 0f, 0f, -7f, 16f, 28f), zatamniGlavni = Plain("ZatamniGlavni");
+        zatamni.SetActive(false);
+        GameObject maska = Obj("Maska", mainScena, 0f, 0f, 9.5f);
+        TextMesh test = Label("TestText", null, 0f, 13f);
+        GameObject slikaKamera = Plain("SlikaKamera");
+        slikaKamera.transform.localPosition = new Vector3(0f, 0f, 8f);
+        GameObject slikaPrava = Obj("SlikaPrava", slikaKamera);
+        Material slika = slikaPrava.AddComponent<Renderer>().material;
+        GameObject menuSlikanje = Obj("MenuSlikanje", null, 0f, 0f, -8f);
+        string[] photoButtons = { "btnCancelSlike", "btnRetake", "btnTake", "btnDone", "btnFrontKamera", "btnSlikaj" };
+        GameObject[] pb = photoButtons.Select((n, i) => Button(n, menuSlikanje, i < 5 ? -6f + 3f * i : 0f, i < 5 ? -11f : -13f)).ToArray();
+        GameObject zadnjiEkran = Obj("ZadnjiEkran", null, 0f, 0f, -8f);
+        GameObject dialogSlika = Plain("Dialog", zadnjiEkran);
+        dialogSlika.transform.localPosition = new Vector3(0f, 1f, 0.5f);
+        dialogSlika.AddComponent<Renderer>();
+        GameObject ram = Plain("Ram", zadnjiEkran);
+        ram.transform.localPosition = new Vector3(0f, 1f, 0.6f);
+        ram.AddComponent<Renderer>();
+        GameObject btnHolder = Plain("BtnHolder", zadnjiEkran);
+        string[] zeButtons = { "btnShareFBZE", "btnWallpaper", "btnSaveToGallery", "btnShareZE", "btnRestartZE", "btnHomeZE", "btnMoreGamesZE", "btnRateZE" };
+        for (int i = 0; i < zeButtons.Length; i++) Button(zeButtons[i], btnHolder, i < 4 ? -6.5f : 6.5f, 6f - 3f * (i % 4));
+        GameObject ucitavanje = Plain("UcitavanjeSlike", zadnjiEkran);
+        GameObject loadingImage = Obj("LoadingImage", ucitavanje);
+        Collider[] bodies = scene.Select(g => g.GetComponent<Collider>()).ToArray();
+
+        GameObject slikanje = Plain("Slikanje", menuSlikanje);
+        SlikanjeSkripta kamera = slikanje.AddComponent<SlikanjeSkripta>();
+        kamera.buttonKomunikacija = dugmiciKomunikacija;
+        kamera.Glavna = glavna.gameObject;
+        kamera.Zatamni = zatamni;
+        kamera.SlikaPrava = slikaPrava;
+        kamera.Dugmici = buttons;
+        kamera.ZadnjiMeni = zadnjiEkran;
+        kamera.SlicicaTake = pb[2];
+        kamera.SlicicaRetake = pb[1];
+        kamera.btnDone = pb[3];
+        kamera.Slika = slika;
+        kamera.SlikaGame = slikaKamera;
+        kamera.SwitchCameraDugme = pb[4];
+        kamera.mainCamera = Camera.main.gameObject;
+        kamera.sounds = voice;
+        (kamera.collider1, kamera.collider2, kamera.collider3, kamera.collider4) = (bodies[0], bodies[1], bodies[2], bodies[3]);
+        (kamera.scena1, kamera.scena2, kamera.scena3, kamera.scena4) = (scene[0], scene[1], scene[2], scene[3]);
+        kamera.test = test;
+        kamera.buttonsCategories = panel;
+        kamera.maskBackground = maska;
+        kamera.menuSlikanje = menuSlikanje;
+
+        GameObject ucitajSliku = Plain("UcitajSliku", menuSlikanje);
+        UcitajSliku galerija = ucitajSliku.AddComponent<UcitajSliku>();
+        galerija.buttonKomunikacija = dugmiciKomunikacija;
+        galerija.Glavna = glavna.gameObject;
+        galerija.Zatamni = zatamni;
+        galerija.ZadnjiMeni = zadnjiEkran;
+        galerija.SlicicaTake = pb[2];
+        galerija.SlicicaRetake = pb[1];
+        galerija.Slika = slika;
+        galerija.SlikaGame = slikaKamera;
+        galerija.SlikaPrava = slikaPrava;
+        galerija.SwitchCameraDugme = pb[4];
+        galerija.Komunikacija = komunikacijaObj;
+        galerija.Dugmici = buttons;
+        (galerija.scena1, galerija.scena2, galerija.scena3, galerija.scena4) = (scene[0], scene[1], scene[2], scene[3]);
+        (galerija.character1, galerija.character2, galerija.character3, galerija.character4) = (bodies[0], bodies[1], bodies[2], bodies[3]);
+        galerija.buttonsCategories = panel;
+        galerija.maskBackground = maska;
+        galerija.btnDone = pb[3];
         komunikacija.UcitavanjeGame = ucitajSliku;
+        menuSlikanje.SetActive(false);
+
+        ZadnjiEkran kraj = zadnjiEkran.AddComponent<ZadnjiEkran>();
+        kraj.buttonKomunikacija = dugmiciKomunikacija;
+        kraj.characters = scene;
+        kraj.Glavna = glavna.gameObject;
+        kraj.Komunikacija = komunikacijaObj;
+        kraj.Dugmici = buttons;
+        kraj.BtnHolder = btnHolder;
+        kraj.sounds = voice;
+        kraj.Zatamni = zatamni;
+        kraj.zatamniGlavni = zatamniGlavni;
+        kraj.ram = ram;
+        kraj.buttonsCategories = panel;
+        kraj.menuSlike = menuSlikanje;
+        kraj.loading = ucitavanje;
+        kraj.loadingImage = loadingImage;
+        kraj.watermark = new Texture2D(512, 128, TextureFormat.ARGB32, false);
+        zadnjiEkran.SetActive(false);
+
+        PomerajLika pomeraj = Obj("PomerajLika").AddComponent<PomerajLika>();
+        pomeraj.test = test;
+        (pomeraj.scena1, pomeraj.scena2, pomeraj.scena3, pomeraj.scena4) = (scene[0].transform, scene[1].transform, scene[2].transform, scene[3].transform);
 
         // The particle effect that shuffle and dressing play.
         GameObject efekat = Obj("Efekti", null, 0f, 0f, -2f);

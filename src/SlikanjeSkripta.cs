@@ -297,6 +297,7 @@ public class SlikanjeSkripta : MonoBehaviour
         Zatamni.SetActive(false);
         buttonsCategories.SetActive(true);
         Dugmici.transform.localPosition = new Vector3(0, -25, -3);
+        mainCollider.enabled = true;
         this.transform.parent.gameObject.SetActive(false);
         this.gameObject.SetActive(false);
         character.GetComponent<Animator>().enabled = false;

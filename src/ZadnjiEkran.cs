@@ -513,9 +513,10 @@ public class ZadnjiEkran : MonoBehaviour
         newScreen.SetPixels(newPix);
         newScreen.Apply();
         byte[] photoBytes = newScreen.EncodeToPNG();
-        // masterPath is set to the same file the capture wrote, and ShowPicture and the buttons
-        // use this path.
+        // The watermarked photo replaces the file the capture wrote, and masterPath, which
+        // ShowPicture and the buttons use, points at it.
         string path = Application.persistentDataPath + folderName + "/Photo0" + brojka.ToString() + ".png";
+        File.WriteAllBytes(path, photoBytes);
         masterPath = path;
     }
 }
