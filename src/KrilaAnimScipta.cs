@@ -63,6 +63,7 @@ public class KrilaAnimScipta : MonoBehaviour
             this.gameObject.GetComponent<SpriteRenderer>().sprite = wings[2];
             yield return new WaitForSeconds(0.1f);
             this.gameObject.GetComponent<SpriteRenderer>().sprite = wings[1];
+            yield return new WaitForSeconds(0.1f);
         }
     }
 }

@@ -283,8 +283,7 @@ public class PlayTests : Play
         Assert.All(hair, p => Assert.StartsWith("Odeca/Dinah/Kosa/1/", p));
         Assert.StartsWith("1,2,3,2,1,2,3,2,1", string.Join(",", hair.Select(p => p.Substring(p.Length - 1))));
         Assert.All(wings, p => Assert.StartsWith("Odeca/Dinah/Cipele/1/", p));
-        // The wings show frames 1, 2, 3 in turn (the 2 set after 3 is replaced by 1 in the same step).
-        Assert.StartsWith("1,2,3,1,2,3", string.Join(",", wings.Select(p => p.Substring(p.Length - 1))));
+        Assert.StartsWith("1,2,3,2,1,2,3,2", string.Join(",", wings.Select(p => p.Substring(p.Length - 1))));
 
         Run("send " + kosa + " ChangeHair Odeca/Aria/Kosa/1", "send " + krila + " ChangeWings Odeca/Philip/Cipele/1", "wait 0.2");
         Assert.StartsWith("Odeca/Aria/Kosa/1/", Art(kosa));
