@@ -7,21 +7,11 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-    // A dialog: inactive, with a Zatamni behind its buttons that blocks taps on what lies under it.
-    static GameObject Dialog(string name)
-    {
-        GameObject dialog = Obj(name, null, 0f, 0f, -2f);
-        Button("Zatamni", dialog, 0f, 0f, 0f, 12f, 20f);
-        dialog.SetActive(false);
-        return dialog;
-    }
-
     static GameObject Toggle(string name, GameObject buttons, float y)
     {
         GameObject holder = Obj(name, buttons, 4.5f, y);
         holder.AddComponent<Animation>().AddClip("DugmeAnim");
-        holder.AddComponent<Animator>().controller["trigger"] = name + "_levo";
-        holder.GetComponent<Animator>().controller["triggerDesno"] = name + "_desno";
+        Animated(holder, "trigger", name + "_levo", "triggerDesno", name + "_desno");
         return holder;
     }
 
@@ -34,8 +24,7 @@ public static partial class Scenes
         GameObject desno = Obj("DugmiciDesno", buttons);
         GameObject music = Toggle("btnMusic", desno, 7f), sound = Toggle("btnSound", desno, 5f);
         GameObject about = Button("btnAbout", desno, 4.5f, 3f);
-        about.AddComponent<Animator>().controller["trigger"] = "btnAbout_levo";
-        about.GetComponent<Animator>().controller["triggerDesno"] = "btnAbout_desno";
+        Animated(about, "trigger", "btnAbout_levo", "triggerDesno", "btnAbout_desno");
         GameObject musicON = Button("btnMusicON", music, 0f, 0f), musicOFF = Button("btnMusicOFF", music, 0f, 0f);
         GameObject soundON = Button("btnSoundON", sound, 0f, 0f), soundOFF = Button("btnSoundOFF", sound, 0f, 0f);
         Button("btnSettings", buttons, 4.5f, 9f);
@@ -64,9 +53,8 @@ public static partial class Scenes
             kruzici[i].SetActive(false);
         }
 
-        GameObject quit = Dialog("QuitDialog"), aboutDialog = Dialog("AboutDialog"), shop = Dialog("ShopDialog");
+        GameObject quit = Dialog("QuitDialog"), aboutDialog = Dialog("AboutDialog"), shop = Dialog("ShopDialog", "btnCloseShop");
         GameObject rate = Dialog("RateDialog"), settings = Dialog("SettingsDialog");
-        Button("btnCloseShop", shop, 0f, -6f, -1f);
         Text quitText = Obj("QuitText", quit).AddComponent<Text>(), rateText = Obj("RateText", rate).AddComponent<Text>();
         Text getAll = Obj("GetAllText", shop).AddComponent<Text>(), fullVersion = Obj("FullVersionText", shop).AddComponent<Text>();
         Slider slider = Obj("Slider", settings, 2.8f, 0f).AddComponent<Slider>();

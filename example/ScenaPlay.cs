@@ -14,24 +14,6 @@ public static partial class Scenes
 {
     static void ScenaPlay()
     {
-        // An Animator whose controller maps each trigger to a state: trigger, state, trigger, state...
-        Animator Animated(GameObject go, params string[] map)
-        {
-            Animator a = go.AddComponent<Animator>();
-            for (int i = 0; i < map.Length; i += 2) a.controller[map[i]] = map[i + 1];
-            return a;
-        }
-
-        // A dialog in front of everything: its Zatamni covers the screen, its buttons lie in front.
-        GameObject Dialog(string name, params string[] buttons)
-        {
-            GameObject dialog = Obj(name, null, 0f, 0f, -6f);
-            Button("Zatamni", dialog, 0f, 0f, 0f, 16f, 28f);
-            for (int i = 0; i < buttons.Length; i++) Button(buttons[i], dialog, 0f, 3f - 2f * i);
-            dialog.SetActive(false);
-            return dialog;
-        }
-
         GameObject Plain(string name, GameObject parent = null)
         {
             GameObject go = Obj(name, parent);

@@ -37,6 +37,25 @@ public static partial class Scenes
         return go;
     }
 
+    // An Animator whose controller maps each trigger to a state: trigger, state, trigger, state...
+    static Animator Animated(GameObject go, params string[] map)
+    {
+        Animator a = go.AddComponent<Animator>();
+        for (int i = 0; i < map.Length; i += 2) a.controller[map[i]] = map[i + 1];
+        return a;
+    }
+
+    // A dialog in front of the scene's buttons, inactive: its Zatamni covers the screen and blocks
+    // taps on what lies under it; its own buttons lie in front.
+    static GameObject Dialog(string name, params string[] buttons)
+    {
+        GameObject dialog = Obj(name, null, 0f, 0f, -6f);
+        Button("Zatamni", dialog, 0f, 0f, 0f, 16f, 28f);
+        for (int i = 0; i < buttons.Length; i++) Button(buttons[i], dialog, 0f, 3f - 2f * i);
+        dialog.SetActive(false);
+        return dialog;
+    }
+
     static AudioSource Audio(GameObject go, string clip, float length)
     {
         AudioSource a = go.AddComponent<AudioSource>();

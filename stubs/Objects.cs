@@ -133,8 +133,11 @@ namespace UnityEngine
                 if (m == null) continue;
                 received = true;
                 object[] args = m.GetParameters().Length == 0 ? new object[0] : new object[] { hasValue ? value : null };
-                object result = m.Invoke(b, args);
-                if (result is IEnumerator) b.StartCoroutine((IEnumerator)result);
+                Engine.Call(() =>
+                {
+                    object result = m.Invoke(b, args);
+                    if (result is IEnumerator) b.StartCoroutine((IEnumerator)result);
+                });
             }
             if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
