@@ -12,7 +12,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return 1f / 30f; } }
-        public static float time { get { return (float)Engine.time; } }
     }
 
     public static class Screen
@@ -180,7 +179,7 @@ namespace UnityEngine
                 {
                     float d;
                     if (c.enabled && c.Hit(ray, out d) && d <= maxDistance)
-                        hits.Add(new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d });
+                        hits.Add(new RaycastHit { collider = c, distance = d });
                 }
             return hits.OrderBy(h => h.distance).ToArray();
         }

@@ -124,14 +124,12 @@ namespace UnityEngine
     // Reads a local file at once; a coroutine waiting on it goes on the next frame.
     public sealed class WWW : IDisposable
     {
-        public string url { get; private set; }
+        byte[] bytes;
+
         public string error { get; private set; }
-        public byte[] bytes { get; private set; }
-        public bool isDone { get { return true; } }
 
         public WWW(string url)
         {
-            this.url = url;
             try
             {
                 if (!url.StartsWith("file://")) throw new IOException("only local files can be read here");
