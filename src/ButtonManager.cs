@@ -1293,6 +1293,7 @@ public class ButtonManager : MonoBehaviour
 			voice.PlaySoundKlik();
 			Camera.main.transform.localPosition = new Vector3(Camera.main.transform.localPosition.x, 0f, Camera.main.transform.localPosition.z);
 			aboutDialog.SetActive(value: false);
+			StartCoroutine(ButtonsColliderState(active: true));
 			break;
 		case "btnFinish":
 			StopCoroutine("HideElements");

@@ -760,6 +760,11 @@ public class GlavnaBiranje : MonoBehaviour
 
     }
 
+    public void Kupljen3()
+    {
+        PlayerPrefs.SetString("Otkljucan4", "aaaaa");
+    }
+
     public void OtkljucajSve()
     {
         unlocked2 = true;
@@ -1252,6 +1257,7 @@ public class GlavnaBiranje : MonoBehaviour
             this.musicOFF.SetActive(false);
 
             this.homeSound.SetActive(true);
+            this.homeSound.GetComponent<AudioSource>().enabled = true;
             myMusic = 1;
         }
         else

@@ -298,6 +298,7 @@ public class SlikanjeSkripta : MonoBehaviour
         buttonsCategories.SetActive(true);
         Dugmici.transform.localPosition = new Vector3(0, -25, -3);
         mainCollider.enabled = true;
+        maskBackground.SetActive(true);
         this.transform.parent.gameObject.SetActive(false);
         this.gameObject.SetActive(false);
         character.GetComponent<Animator>().enabled = false;

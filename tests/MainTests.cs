@@ -47,6 +47,11 @@ public class MainTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("sound"));
         Assert.True(Active("btnSoundON"));
         Assert.Equal(3, Count("[sound] Click click"));
+
+        Run("tap btnMusicON", "tap btnSoundON");
+        Host.Start(Data);
+        Run("wait 4", "tap btnMusicOFF");
+        Assert.True(Get<AudioSource>("HomeMusic").isPlaying);
         NoErrors();
     }
 
@@ -221,6 +226,8 @@ public class MainTests : Play
         Run("send Komunikacija Kupljen2 x");
         Assert.Equal("aaaaa", PlayerPrefs.GetString("Otkljucan3"));
         Assert.True(Active("btnUnlockAll"));
+        Run("send GlavnaBiranje ZakljucajSve", "send Komunikacija Kupljen3 x");
+        Assert.Equal(("aaaaa", ""), (PlayerPrefs.GetString("Otkljucan4"), PlayerPrefs.GetString("Otkljucan2")));
         Run("send GlavnaBiranje ZakljucajSve", "send Komunikacija OtkljucajSve x");
         Assert.True(new[] { "2", "3", "4" }.All(n => PlayerPrefs.GetString("Otkljucan" + n) == "aaaaa"));
         NoErrors();

@@ -21,7 +21,7 @@ public class PhotoTests : Play
     static void AssertBackToDressing()
     {
         Assert.False(Active("MenuSlikanje") || Active("/Zatamni") || Active("SlikaKamera"));
-        Assert.True(Active("Canvas/Panel") && Get<Collider>("Scena1").enabled);
+        Assert.True(Active("Canvas/Panel") && Active("MainScena/Maska") && Get<Collider>("Scena1").enabled);
         Assert.Equal(new Vector3(0f, -25f, -3f), Obj("MainScena/Buttons").transform.localPosition);
     }
 

@@ -203,8 +203,9 @@ public class PlayTests : Play
         Run("key Escape", "wait 0.4");
         Assert.False(Active("AboutDialog"));
         Assert.True(settings.enabled);
-        Run("tap btnAbout", "tap btnCloseAbout");
+        Run("tap btnAbout", "wait 0.5", "tap btnCloseAbout", "wait 0.5");
         Assert.False(Active("AboutDialog"));
+        Assert.True(settings.enabled);
 
         Run("tap btnRate", "tap btnMoreGames", "tap btnShareGame");
         Assert.True(Printed("[url] market://details?id=com.example.wedding"));
