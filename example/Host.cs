@@ -6,6 +6,7 @@
  *   press X Y, release X Y  mouse down / up at a screen point, a frame each
  *   touch X Y [X Y], move X Y [X Y], lift   fingers down, moved (a frame each), lifted (a frame, then one with none)
  *   key NAME                key down for a frame, then up for a frame (Escape is the back key)
+ *   drag NAME VALUE         a finger sets NAME's Slider or Scrollbar to VALUE, then one frame
  *   send NAME METHOD [ARG...] what a UI event or the phone's Java side does, then one frame
  *   show NAME               prints the object's state
  * A NAME with spaces goes in double quotes.
@@ -22,9 +23,11 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    public static void Start(string dataPath)
+    public static void Start(string dataPath, int width = 720, int height = 1280)
     {
         Engine.Reset(dataPath);
+        Screen.width = width;
+        Screen.height = height;
         Scenes.Register();
         Engine.LoadScene("Splash");
     }
@@ -70,6 +73,10 @@ public static class Host
                     Input.PressKey(key, true);
                     Engine.Frame();
                     Input.PressKey(key, false);
+                    Engine.Frame();
+                    break;
+                case "drag":
+                    Drag(Object(words[1]), Number(words[2]));
                     Engine.Frame();
                     break;
                 case "send":
@@ -131,6 +138,15 @@ public static class Host
     {
         BoxCollider box = go.GetComponent<BoxCollider>();
         return Camera.main.WorldToScreenPoint(go.transform.TransformPoint(box == null ? Vector3.zero : box.center));
+    }
+
+    static void Drag(GameObject go, float value)
+    {
+        Slider slider = go.GetComponent<Slider>();
+        Scrollbar scrollbar = go.GetComponent<Scrollbar>();
+        if (slider != null) slider.value = value;
+        else if (scrollbar != null) scrollbar.value = value;
+        else throw new ArgumentException("no Slider or Scrollbar on " + go.name);
     }
 
     // A method of one parameter takes all the words as one argument; one of several takes a word each.

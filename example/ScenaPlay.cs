@@ -264,7 +264,7 @@ public static partial class Scenes
         pomeraj.test = test;
         (pomeraj.scena1, pomeraj.scena2, pomeraj.scena3, pomeraj.scena4) = (scene[0].transform, scene[1].transform, scene[2].transform, scene[3].transform);
 
-        // The particle effect that shuffle and dressing play.
+        // The particle effect that shuffle plays.
         GameObject efekat = Obj("Efekti", null, 0f, 0f, -2f);
         ParticleSystem efekti = efekat.AddComponent<ParticleSystem>();
         efekti.playOnAwake = false;

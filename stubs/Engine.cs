@@ -196,8 +196,9 @@ namespace UnityEngine
                 b.started = true;
                 Send(b, "Start");
             }
-            foreach (MonoBehaviour b in behaviours.ToList()) if (Live(b) && b.started) Send(b, "Update");
-            foreach (MonoBehaviour b in behaviours.ToList()) if (Live(b) && b.started) Send(b, "LateUpdate");
+            // A pass calls the behaviours live when it began; one woken during it waits for the next frame.
+            foreach (string pass in new[] { "Update", "LateUpdate" })
+                foreach (MonoBehaviour b in behaviours.Where(b => Live(b) && b.started).ToList()) if (Live(b)) Send(b, pass);
             EndOfFrame();
         }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -70,8 +71,7 @@ public class MainTests : Play
         Assert.Equal(0f, Get<AudioSource>("Characters/Holder/ScrollRect/Holder/Image4").volume);
         Run("send SettingsDialog SoundControl");
         Assert.Equal(0.9f, Get<AudioSource>("Characters/Holder/ScrollRect/Holder/Button2").volume);
-        Get<Slider>("SettingsDialog/Slider").value = 0.4f;
-        Run("send SettingsDialog ChangeVolume SettingsDialog/Slider", "send SettingsDialog CloseDialog");
+        Run("drag SettingsDialog/Slider 0.4", "send SettingsDialog ChangeVolume SettingsDialog/Slider", "send SettingsDialog CloseDialog");
         Assert.Equal(0.4f, AudioListener.volume);
         Assert.False(Active("SettingsDialog"));
         NoErrors();
@@ -143,8 +143,7 @@ public class MainTests : Play
         Run("send GlavnaBiranje BtnK4 " + Scroll);
         Assert.Equal(1f, ScrollValue);
 
-        Get<Scrollbar>("Characters/Holder/ScrollRect/Scrollbar").value = 0.33f;
-        Run("send GlavnaBiranje IntroduceDinah", "send GlavnaBiranje OnSliderChange");
+        Run("drag " + Scroll + " 0.33", "send GlavnaBiranje IntroduceDinah", "send GlavnaBiranje OnSliderChange");
         Assert.True(Active("Characters/Kruzici/Krug2") && !Active("Characters/Kruzici/Krug4"));
         Assert.False(Get<AudioSource>("Characters/Holder/ScrollRect/Holder/Button1").isPlaying);
         NoErrors();
@@ -154,18 +153,13 @@ public class MainTests : Play
     public void SwipeSnapsAValueNearAPageOnly()
     {
         Run("wait 4");
-        Scrollbar scroll = Get<Scrollbar>("Characters/Holder/ScrollRect/Scrollbar");
         foreach (float near in new[] { 0.31f, 0.68f, 0.98f, 0.02f })
         {
-            scroll.value = near;
-            Run("press 500 300", "release 300 300", "wait 1");
-            Assert.Equal(near < 0.5f ? (near < 0.1f ? 0f : 0.33f) : (near < 0.9f ? 0.66f : 1f), scroll.value);
+            Run("press 500 300", "drag " + Scroll + " " + near.ToString(CultureInfo.InvariantCulture), "release 300 300", "wait 1");
+            Assert.Equal(near < 0.5f ? (near < 0.1f ? 0f : 0.33f) : (near < 0.9f ? 0.66f : 1f), ScrollValue);
         }
-        scroll.value = 0.5f;
-        Run("press 300 300", "release 301 300", "wait 0.5");
-        scroll.value = 0.31f;
-        Run("wait 0.5");
-        Assert.Equal(0.31f, scroll.value);
+        Run("press 300 300", "drag " + Scroll + " 0.5", "release 301 300", "wait 0.5", "drag " + Scroll + " 0.31", "wait 0.5");
+        Assert.Equal(0.31f, ScrollValue);
         NoErrors();
     }
 

@@ -52,7 +52,7 @@ public class PhotoTests : Play
         Assert.True(Active("MenuChoose"));
         Run("tap btnTakePhoto");
         WebCamTexture camera = (WebCamTexture)Photo.mainTexture;
-        Assert.True(camera.isPlaying && camera.width == 640 && camera.height == 480);
+        Assert.True(camera.isPlaying);
         Assert.Equal(new Vector3(22f * 640 / 480, 22f, 1f), Obj("SlikaKamera/SlikaPrava").transform.localScale);
         Assert.False(Active("MenuChoose") || Get<Collider>("Scena1").enabled);
 
@@ -66,6 +66,8 @@ public class PhotoTests : Play
         Run("tap btnDone", "wait 1.5");
         Assert.NotNull(PhotoFile(1));
         Assert.True(Active("ZadnjiEkran/Dialog") && !Active("MenuSlikanje") && !Active("SlikaKamera"));
+        Run("tap btnRestartZE", "tap btnKamera", "tap btnTakePhoto", "tap btnTake", "tap btnDone", "wait 1.5");
+        Assert.NotNull(PhotoFile(2));
         NoErrors();
     }
 

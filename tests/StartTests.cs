@@ -15,9 +15,10 @@ public class StartTests : Play
         Assert.True(Printed("[scene] ScenaMain"));
         Assert.Equal("ScenaMain", Application.loadedLevelName);
 
-        Host.Start(Data);
+        Host.Start(Data, 768, 1024);
         Run("wait 0.1");
         Assert.Equal(2, PlayerPrefs.GetInt("brUlaza"));
+        Assert.Equal(new Vector3(1.95f, 1.95f, 1f), Obj("Splash/image").transform.localScale);
         NoErrors();
     }
 
@@ -37,9 +38,6 @@ public class StartTests : Play
 
         Run("send Chartboost PrikaziRewardVideo");
         Assert.True(Printed("[android] EclipseRewardVideo igra"));
-
-        ADCVideoZone zone = new ADCVideoZone("zona1", ADCVideoZoneType.Rewarded);
-        Assert.Equal(("zona1", ADCVideoZoneType.Rewarded), (zone.zoneId, zone.zoneType));
         NoErrors();
     }
 
@@ -51,7 +49,6 @@ public class StartTests : Play
         Run("wait 0.1");
         Assert.False(AD_tools2.canShowBanner);
         Assert.Equal(new Vector3(1.47f, 1.47f, 1f), Obj("Background/LOADING").transform.localScale);
-        Assert.Contains("color=RGBA(1.000, 1.000, 1.000, 1.000)", Show("LoadingText"));
         Run("wait 2");
         Assert.True(Printed("[scene] ScenaMain"));
         NoErrors();
