@@ -111,7 +111,7 @@ public class PomerajLika : MonoBehaviour {
             character.position = PocetnaPozicijaMecka + (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) - PozicijaPrviTouch);
 
         }
-        else if (DvaDole)
+        else if (DvaDole && Input.touchCount > 1)
         {
             //Za skaliranje
             float TrenutnoRastojanje = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));

@@ -69,7 +69,7 @@ public class PromeniPozadinu : MonoBehaviour
         poz1.SetActive(true);
 
 
-        Sprite[] background = Resources.LoadAll<Sprite>("Pozadine/0");
+        Sprite[] background = Resources.LoadAll<Sprite>("Pozadine/" + red_broj.ToString());
         pozadinaSprite.sprite = background[0];
         Resources.UnloadUnusedAssets();
 

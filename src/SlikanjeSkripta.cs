@@ -131,6 +131,8 @@ public class SlikanjeSkripta : MonoBehaviour
         catch (Exception ex)
         {
             UnityEngine.Debug.Log(ex);
+            Reset();
+            yield break;
         }
         while (TeksturaKamera.height < 50)
         {

@@ -43,11 +43,7 @@ public class Voice : MonoBehaviour
 	}
     public void UgasiSoundLoading()
     {
-        int sound = PlayerPrefs.GetInt("sound");
-        if (sound == 1)
-        {
-            loading.GetComponent<AudioSource>().Stop();
-        }
+        loading.GetComponent<AudioSource>().Stop();
     }
     public void PlaySoundKlik()
 	{

@@ -405,8 +405,7 @@ public class ZadnjiEkran : MonoBehaviour
     private void Reset()
     {
 
-        // Needs anim and mainCharacter from OnEnable. The Find below runs while this object is
-        // still active, so the deactivation comes last.
+        // Needs anim and mainCharacter from OnEnable. The deactivation comes last.
         Glavna.SetActive(true);
         ram.SetActive(false);
         Zatamni.SetActive(false);
@@ -426,7 +425,7 @@ public class ZadnjiEkran : MonoBehaviour
             mainCharacter.SetActive(true);
         }
 
-        GameObject slika = GameObject.Find("ZadnjiEkran/Dialog");
+        GameObject slika = transform.GetChild(0).gameObject;
 
         // Swaps the photo for the prazno resource so that UnloadUnusedAssets below can release the
         // loaded photo texture.

@@ -52,6 +52,7 @@ namespace UnityEngine
             frame = 0;
             time = 0;
             Input.Clear();
+            WebCamTexture.Reset();
             AudioListener.volume = 1f;
             Screen.width = 720;
             Screen.height = 1280;

@@ -93,12 +93,12 @@ namespace UnityEngine
     // The phone's camera: a back and a front one, 640x480 once playing.
     public sealed class WebCamTexture : Texture
     {
-        public static WebCamDevice[] devices
+        // Host: the phone's cameras; Engine.Reset puts back the two.
+        public static WebCamDevice[] devices { get; set; }
+
+        internal static void Reset()
         {
-            get
-            {
-                return new[] { new WebCamDevice { name = "Back Camera" }, new WebCamDevice { name = "Front Camera", isFrontFacing = true } };
-            }
+            devices = new[] { new WebCamDevice { name = "Back Camera" }, new WebCamDevice { name = "Front Camera", isFrontFacing = true } };
         }
 
         public string deviceName { get; private set; }

@@ -40,7 +40,8 @@ public class PhotoTests : Play
         Assert.Equal(90f, Obj("Scena1").transform.rotation.eulerAngles.z, 2);
         Run("move 455 686 465 686");
         Assert.Equal(new Vector3(0.5f, 0.5f, 1f), Obj("Scena1").transform.localScale);
-        Run("lift");
+        Run("move 455 686", "move 300 686", "lift");
+        Assert.Equal(new Vector3(0.5f, 0.5f, 1f), Obj("Scena1").transform.localScale);
         NoErrors();
     }
 
@@ -84,6 +85,12 @@ public class PhotoTests : Play
         AssertBackToDressing();
         Assert.Equal(new Vector3(0f, 1f, 0f), Obj("Scena1").transform.position);
         Run("tap btnKamera", "tap btnLoadPhoto", "tap btnCancelSlike");
+        AssertBackToDressing();
+        Run("tap btnKamera", "tap btnTakePhoto", "tap btnTake", "tap btnDone", "key Escape");
+        Assert.False(Active("ZadnjiEkran"));
+        Assert.True(Active("Canvas/Panel") && Active("Scena1"));
+        WebCamTexture.devices = new WebCamDevice[0];
+        Run("tap btnKamera", "tap btnTakePhoto");
         AssertBackToDressing();
         NoErrors();
     }

@@ -32,7 +32,7 @@ public class PlayTests : Play
     static string Category(int n) { return Art("Canvas/Panel/Scroll View/CategoryHolder/Button" + n); }
 
     [Fact]
-    public void StartShowsTheChosenCharacterOnTheFirstBackgroundAndRunsTheCategoryBar()
+    public void StartShowsTheChosenCharacterOnTheNextBackgroundAndRunsTheCategoryBar()
     {
         PlayerPrefs.SetInt("zvuk", 1);
         Scena(1);
@@ -44,7 +44,7 @@ public class PlayTests : Play
         Assert.True(Active("Scena2"));
         Assert.Equal(new Vector3(0f, 1f, 0f), Obj("Scena2").transform.position);
         Assert.False(Active("Scena1") || Active("Scena3") || Active("Scena4"));
-        Assert.Equal("Pozadine/0", Art("MainScena/Background"));
+        Assert.Equal("Pozadine/1", Art("MainScena/Background"));
         Scrollbar bar = Get<Scrollbar>("Canvas/Panel/Scroll View/Scrollbar");
         Assert.InRange(bar.value, 0.5f, 0.99f);
         Run("wait 1.3");
@@ -116,7 +116,7 @@ public class PlayTests : Play
         Run("tap btnPozadina");
         Assert.Equal("Pozadine/6", Art("MainScena/Background"));
         Run("tap btnMusicOFF", "tap btnMenu", "tap btnPozadina");
-        Assert.Equal("Pozadine/0", Art("MainScena/Background"));
+        Assert.Equal("Pozadine/2", Art("MainScena/Background"));
         Assert.True(Active("MainScena/Pozadine/poz1"));
         Assert.True(Get<AudioSource>("MainScena/Pozadine/poz6").enabled);
 
@@ -141,7 +141,7 @@ public class PlayTests : Play
             Assert.Matches("^Odeca/Character1/" + Folders[k] + "/[123]$", Holder(k).sprite.path);
         foreach (int k in new[] { 3, 7, 8, 10, 12, 13 })
             Assert.True(Holder(k).sprite == null || Holder(k).sprite.path == "prazno", "holder " + k);
-        Assert.Equal("Pozadine/0", Art("MainScena/Background"));
+        Assert.Matches("^Pozadine/[1-5]$", Art("MainScena/Background"));
         NoErrors();
     }
 
