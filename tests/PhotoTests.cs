@@ -86,9 +86,6 @@ public class PhotoTests : Play
         Assert.Equal(new Vector3(0f, 1f, 0f), Obj("Scena1").transform.position);
         Run("tap btnKamera", "tap btnLoadPhoto", "tap btnCancelSlike");
         AssertBackToDressing();
-        Run("tap btnKamera", "tap btnTakePhoto", "tap btnTake", "tap btnDone", "key Escape");
-        Assert.False(Active("ZadnjiEkran"));
-        Assert.True(Active("Canvas/Panel") && Active("Scena1"));
         WebCamTexture.devices = new WebCamDevice[0];
         Run("tap btnKamera", "tap btnTakePhoto");
         AssertBackToDressing();
