@@ -330,10 +330,9 @@ public class ButtonManager : MonoBehaviour
 
 	public void MusicControl()
 	{
-		int num;
-		int num2 = ((!PlayerPrefs.HasKey("zvuk")) ? (num = 0) : (num = PlayerPrefs.GetInt("zvuk")));
-		num2 = num;
-		if (num2 == 0)
+		int novoStanje;
+		int staroStanje = PlayerPrefs.HasKey("zvuk") ? PlayerPrefs.GetInt("zvuk") : 0;
+		if (staroStanje == 0)
 		{
 			music = true;
 		}
@@ -341,30 +340,30 @@ public class ButtonManager : MonoBehaviour
 		{
 			music = false;
 		}
-		Debug.Log("#zvukTmp" + num2);
+		Debug.Log("#zvukTmp" + staroStanje);
 		if (music)
 		{
 			musicON.SetActive(value: true);
 			musicOFF.SetActive(value: false);
 			backMusic.SetActive(value: true);
 			backMusic.GetComponent<AudioSource>().enabled = true;
-			num = 1;
+			novoStanje = 1;
 		}
 		else
 		{
 			musicOFF.SetActive(value: true);
 			musicON.SetActive(value: false);
 			backMusic.SetActive(value: false);
-			num = 0;
+			novoStanje = 0;
 		}
-		PlayerPrefs.SetInt("zvuk", num);
+		PlayerPrefs.SetInt("zvuk", novoStanje);
 	}
 
 	public void SoundControl()
 	{
-		int num;
-		int num2 = ((!PlayerPrefs.HasKey("sound")) ? (num = 0) : (num = PlayerPrefs.GetInt("sound")));
-		if (num2 == 0)
+		int novoStanje;
+		int staroStanje = PlayerPrefs.HasKey("sound") ? PlayerPrefs.GetInt("sound") : 0;
+		if (staroStanje == 0)
 		{
 			sound = true;
 		}
@@ -376,15 +375,15 @@ public class ButtonManager : MonoBehaviour
 		{
 			soundON.SetActive(value: true);
 			soundOFF.SetActive(value: false);
-			num = 1;
+			novoStanje = 1;
 		}
 		else
 		{
 			soundON.SetActive(value: false);
 			soundOFF.SetActive(value: true);
-			num = 0;
+			novoStanje = 0;
 		}
-		PlayerPrefs.SetInt("sound", num);
+		PlayerPrefs.SetInt("sound", novoStanje);
 	}
 
 	private void DugmiciLevoAnimacija()
