@@ -35,10 +35,10 @@ public class GlavnaBiranje : MonoBehaviour
     private int isButtonsDown = 0;
     private int zvuk;
     private int sound;
-    private bool test1 = false;
-    private bool test2 = true;
-    private bool test3 = false;
-    private bool test4 = false;
+    private bool canEnterPage1 = false;
+    private bool canEnterPage2 = true;
+    private bool canEnterPage3 = false;
+    private bool canEnterPage4 = false;
     private bool startingSlider = true;
     private bool mouseUpCharacter = false;
     private bool showAdds = false;
@@ -1151,11 +1151,11 @@ public class GlavnaBiranje : MonoBehaviour
 
         if (!startingSlider)
         {
-            if (myVal >= 0f && myVal < 0.15 && test1 == true)
+            if (myVal >= 0f && myVal < 0.15 && canEnterPage1 == true)
             {
                 soundHome.StopIntroduceCharacter2();
-                test1 = false;
-                test2 = true;
+                canEnterPage1 = false;
+                canEnterPage2 = true;
                 for (int i = 0; i < 4; i++)
                 {
                     if (i == 0)
@@ -1168,13 +1168,13 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.3 && myVal < 0.35 && test2 == true)
+            else if (myVal > 0.3 && myVal < 0.35 && canEnterPage2 == true)
             {
                 soundHome.StopIntroduceCharacter3();
                 soundHome.StopIntroduceCharacter1();
-                test2 = false;
-                test1 = true;
-                test3 = true;
+                canEnterPage2 = false;
+                canEnterPage1 = true;
+                canEnterPage3 = true;
                 for (int i = 0; i < 4; i++)
                 {
                     if (i == 1)
@@ -1187,13 +1187,13 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.6 && myVal < 0.7 && test3 == true)
+            else if (myVal > 0.6 && myVal < 0.7 && canEnterPage3 == true)
             {
                 soundHome.StopIntroduceCharacter2();
                 soundHome.StopIntroduceCharacter4();
-                test3 = false;
-                test2 = true;
-                test4 = true;
+                canEnterPage3 = false;
+                canEnterPage2 = true;
+                canEnterPage4 = true;
                 for (int i = 0; i < 4; i++)
                 {
                     if (i == 2)
@@ -1206,11 +1206,11 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.8 && myVal <= 1d && test4 == true)
+            else if (myVal > 0.8 && myVal <= 1d && canEnterPage4 == true)
             {
                 soundHome.StopIntroduceCharacter3();
-                test4 = false;
-                test3 = true;
+                canEnterPage4 = false;
+                canEnterPage3 = true;
                 for (int i = 0; i < 4; i++)
                 {
                     if (i == 3)
