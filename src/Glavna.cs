@@ -23,7 +23,7 @@ public class Glavna : MonoBehaviour {
     #endregion
     void OnEnable()
     {
-        GameObject back = GameObject.Find("MainScena/Background") as GameObject;
+        GameObject back = GameObject.Find("MainScena/Background");
         float cameraAspekt = Camera.main.aspect;
         if (cameraAspekt > 0.63)
         {

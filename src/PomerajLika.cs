@@ -86,7 +86,7 @@ public class PomerajLika : MonoBehaviour {
                         PozicijaDrugiTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position);
                         pocetnaDuzina = (PozicijaDrugiTouch.x - PozicijaPrviTouch.x);
                         pocetnaVisina = (PozicijaDrugiTouch.y - PozicijaPrviTouch.y);
-                        PocetniUgao = Mathf.Atan2(pocetnaVisina, pocetnaDuzina) * 180f / 3.1415927f;
+                        PocetniUgao = Mathf.Atan2(pocetnaVisina, pocetnaDuzina) * 180f / Mathf.PI;
                         PocetnoRastojanje = Vector3.Distance(PozicijaPrviTouch, PozicijaDrugiTouch);
                         PocetniScale = character.localScale.x;
                         PocetnaRotacija = character.rotation.eulerAngles.z;
@@ -130,7 +130,7 @@ public class PomerajLika : MonoBehaviour {
             float duzina = (DrugiTouch.x - PrviTouch.x);
             float visina = (DrugiTouch.y - PrviTouch.y);
             Debug.Log("Unity:Rotacija");
-            float ugao = Mathf.Atan2(visina, duzina) * 180f / 3.1415927f;
+            float ugao = Mathf.Atan2(visina, duzina) * 180f / Mathf.PI;
             character.rotation = Quaternion.Euler(0, 0, (PocetnaRotacija + (ugao - PocetniUgao)));
 
         }

@@ -108,7 +108,7 @@ public class SettingMenu : MonoBehaviour {
     public void ChangeVolume(Slider slider)
     {
 
-        AudioListener.volume = (float)slider.value;
+        AudioListener.volume = slider.value;
         Debug.Log("Volume:" + AudioListener.volume);
     }
 

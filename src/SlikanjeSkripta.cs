@@ -113,10 +113,8 @@ public class SlikanjeSkripta : MonoBehaviour
             }
             else
             {
-                double tmpWidth = rezolucija.width;
-                double tmpHeight = rezolucija.height;
-                sirina = (int)(tmpWidth * 0.65);
-                visina = (int)(tmpHeight * 0.65);
+                sirina = (int)(rezolucija.width * 0.65);
+                visina = (int)(rezolucija.height * 0.65);
             }
             UnityEngine.Debug.Log("Sirina: " + sirina+ " Visina: " +visina);
 
@@ -140,7 +138,7 @@ public class SlikanjeSkripta : MonoBehaviour
             yield return null;
             yield return null;
         }
-        myAspect = (float)this.TeksturaKamera.width / (float)this.TeksturaKamera.height;
+        myAspect = (float)this.TeksturaKamera.width / this.TeksturaKamera.height;
 
         if (devices[red_brojKamere].isFrontFacing)
         {

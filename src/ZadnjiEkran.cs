@@ -251,14 +251,14 @@ public class ZadnjiEkran : MonoBehaviour
             // The picture is 14 units high and 14 times aspect wide, and the frame adds 3 to the
             // width and 2 to the height. A 720x1280 photo gives aspect 0.5625, a 7.875 by 14
             // picture and a 10.875 by 16 frame.
-            float aspekt = (float)slikaSirina / (float)slikaVisina;
+            float aspekt = (float)slikaSirina / slikaVisina;
             slika.transform.localScale = new Vector3(14 * aspekt, 14, 0.1f);
             ram.transform.localScale = new Vector3(14 * aspekt + 3, 16, 0.1f);
             slika.GetComponent<Renderer>().material.mainTexture = pom;
         }
         else
         {
-            Debug.Log("---> Putanja ne postiji" + masterPath.ToString());
+            Debug.Log("---> Putanja ne postiji" + masterPath);
             // On a missing file, loading stays visible and neither the buttons nor the ad appear.
             return;
         }
@@ -456,7 +456,7 @@ public class ZadnjiEkran : MonoBehaviour
         // Scales the watermark to the screen width and keeps its aspect. For example, a 512x128
         // watermark on a 720-wide screen gives 720x180. The resize is skipped when the width
         // already matches.
-        float ratio = ((float)watermark.height / (float)watermark.width);
+        float ratio = (float)watermark.height / watermark.width;
         var newHeight = ratio * newWidth;
 
         if (watermark.width != newWidth)
