@@ -160,17 +160,16 @@ public class ButtonManager : MonoBehaviour
 	{
 		if (startingSlider)
 		{
-			string name = "Canvas/Panel/Scroll View/Scrollbar";
-			GameObject gameObject = GameObject.Find(name);
-			if ((bool)gameObject)
+			GameObject scrollbarObject = GameObject.Find("Canvas/Panel/Scroll View/Scrollbar");
+			if (scrollbarObject)
 			{
-				Scrollbar component = gameObject.GetComponent<Scrollbar>();
-				component.value = Mathf.Lerp(1f, 0f, time);
+				Scrollbar scrollbar = scrollbarObject.GetComponent<Scrollbar>();
+				scrollbar.value = Mathf.Lerp(1f, 0f, time);
 				if (time < 1f)
 				{
 					time += Time.deltaTime / 1.2f;
 				}
-				if (component.value == 0f)
+				if (scrollbar.value == 0f)
 				{
 					startingSlider = false;
 				}
@@ -217,17 +216,16 @@ public class ButtonManager : MonoBehaviour
 		if (Input.GetMouseButtonUp(0))
 		{
 			rez = RaycastFunct(Input.mousePosition);
-			string text = RaycastFunct(Input.mousePosition);
-			if (rez != string.Empty && rez != "Zatamni" && rez == text)
+			string pogodak = RaycastFunct(Input.mousePosition);
+			if (rez != string.Empty && rez != "Zatamni" && rez == pogodak)
 			{
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-				RaycastHit[] array = Physics.RaycastAll(ray);
-				if (array != null)
+				RaycastHit[] pogoci = Physics.RaycastAll(ray);
+				if (pogoci != null)
 				{
-					RaycastHit[] array2 = array;
-					foreach (RaycastHit raycastHit in array2)
+					foreach (RaycastHit raycastHit in pogoci)
 					{
-						if (raycastHit.collider.gameObject.name == text && !AD_tools2.reklamaUToku)
+						if (raycastHit.collider.gameObject.name == pogodak && !AD_tools2.reklamaUToku)
 						{
 							ButtonClickEvent(raycastHit.collider.gameObject.name, firstClick: true);
 						}
