@@ -42,8 +42,8 @@ public class GlavnaBiranje : MonoBehaviour
     private bool startingSlider = true;
     private bool mouseUpCharacter = false;
     private bool showAdds = false;
-    private bool musicTest = true;
-    private bool soundTest = true;
+    private bool musicEnabled = true;
+    private bool soundEnabled = true;
     private bool facingRight = true;
     private float time;
     public GameObject musicON;
@@ -1243,15 +1243,15 @@ public class GlavnaBiranje : MonoBehaviour
 
         if (zvuk == 0)
         {
-            this.musicTest = true;
+            this.musicEnabled = true;
         }
         else
         {
-            this.musicTest = false;
+            this.musicEnabled = false;
         }
 
 
-        if (this.musicTest)
+        if (this.musicEnabled)
         {
             this.musicON.SetActive(true);
             this.musicOFF.SetActive(false);
@@ -1286,15 +1286,15 @@ public class GlavnaBiranje : MonoBehaviour
 
         if (sound == 0)
         {
-            this.soundTest = true;
+            this.soundEnabled = true;
         }
         else
         {
-            this.soundTest = false;
+            this.soundEnabled = false;
         }
 
 
-        if (this.soundTest)
+        if (this.soundEnabled)
         {
             soundON.SetActive(true);
             soundOFF.SetActive(false);
