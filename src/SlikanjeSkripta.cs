@@ -200,10 +200,10 @@ public class SlikanjeSkripta : MonoBehaviour
         if (Input.GetMouseButtonUp(0) && rez != string.Empty && rez != "Zatamni")
         {
             AnimateButton(GameObject.Find(rez));
-            string foker = RaycastFunct(Input.mousePosition);
-            if (rez == foker)
+            string rezOtpustanja = RaycastFunct(Input.mousePosition);
+            if (rez == rezOtpustanja)
             {
-                if (foker == "btnTake")
+                if (rezOtpustanja == "btnTake")
                 {
                     if (KameraAktivna)
                     {
@@ -224,7 +224,7 @@ public class SlikanjeSkripta : MonoBehaviour
                         StartCoroutine(StartCamera());
                     }
                 }
-                else if (foker == "btnRetake")
+                else if (rezOtpustanja == "btnRetake")
                 {
                     if (KameraAktivna)
                     {
@@ -246,13 +246,13 @@ public class SlikanjeSkripta : MonoBehaviour
                         StartCoroutine(StartCamera());
                     }
                 }
-                else if (foker == "btnDone")
+                else if (rezOtpustanja == "btnDone")
                 {
                     buttonKomunikacija.SendMessage("ButtonClick", "kamera***btnDone");
                     //nastavlja se u ZavrsiSlikanje coroutine
                     StartCoroutine(ZavshiSlikanje());
                 }
-                else if (foker == "btnCancelSlike")
+                else if (rezOtpustanja == "btnCancelSlike")
                 {
                     if (KameraAktivna)
                     {
@@ -265,7 +265,7 @@ public class SlikanjeSkripta : MonoBehaviour
                     Reset();
                     UnityEngine.Debug.Log("Slikanje ekran reset 2");
                 }
-                else if (foker == "btnFrontKamera")
+                else if (rezOtpustanja == "btnFrontKamera")
                 {
                     //prebacuje izmedju prednje i zadnje kamere
                     TeksturaKamera.Stop();

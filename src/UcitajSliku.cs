@@ -124,26 +124,26 @@ public class UcitajSliku : MonoBehaviour {
         if (Input.GetMouseButtonUp(0) && rez != string.Empty && rez != "Zatamni")
         {
             AnimateButton(GameObject.Find(rez));
-            string foker = RaycastFunct(Input.mousePosition);
-            if (rez == foker)
+            string rezOtpustanja = RaycastFunct(Input.mousePosition);
+            if (rez == rezOtpustanja)
             {
-                if (foker == "btnSlikaj")
+                if (rezOtpustanja == "btnSlikaj")
                 {
                     this.Komunikacija.SendMessage("UcitajSliku");
                     buttonKomunikacija.SendMessage("ButtonClick", "ucitajslikumenu***UcitajSliku");
                 }
-                else if (foker == "btnDone")
+                else if (rezOtpustanja == "btnDone")
                 {
                     buttonKomunikacija.SendMessage("ButtonClick", "ucitajslikumenu***btnDone");
                     StartCoroutine(Zavrshi());
                 }
-                else if (foker == "btnRetake")
+                else if (rezOtpustanja == "btnRetake")
                 {
                     UnityEngine.Debug.Log("Ucitaj ponovo");
 
                     OnEnable();
                 }
-                else if (foker == "btnCancelSlike")
+                else if (rezOtpustanja == "btnCancelSlike")
                 {
                     mainCharacter.transform.localPosition = ButtonManager.dressUpPos;
                     mainCharacter.transform.rotation = Quaternion.Euler(0, 0, 0);

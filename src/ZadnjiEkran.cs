@@ -307,36 +307,36 @@ public class ZadnjiEkran : MonoBehaviour
                 {
                     // The press animation plays again on release, whether or not the button acts.
                     AnimateButton(GameObject.Find(rez));
-                    string rez2 = RaycastFunct(Input.mousePosition);
-                    if (rez == rez2)
+                    string rezOtpustanja = RaycastFunct(Input.mousePosition);
+                    if (rez == rezOtpustanja)
                     {
-                        if (rez2 == "btnShareFBZE")
+                        if (rezOtpustanja == "btnShareFBZE")
                         {
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***btnShareFBZE"); 
                             sounds.PlaySoundKlik();
                             Komunikacija.SendMessage("ShareImage", masterPath);
                         }
 
-                        else if (rez2 == "btnWallpaper")
+                        else if (rezOtpustanja == "btnWallpaper")
                         {
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***Wallpaper"); 
                             sounds.PlaySoundKlik();
                             Komunikacija.SendMessage("Wallpaper", masterPath);
                         }
-                        else if (rez2 == "btnSaveToGallery")
+                        else if (rezOtpustanja == "btnSaveToGallery")
                         {
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***btnSaveToGallery"); 
                             sounds.PlaySoundKlik();
                             Komunikacija.SendMessage("SaveImageToGallery", masterPath);
                         }
 
-                        else if (rez2 == "btnRestartZE")
+                        else if (rezOtpustanja == "btnRestartZE")
                         {
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***btnRestartZE"); 
                             sounds.PlaySoundKlik();
                             Reset();
                         }
-                        else if (rez2 == "btnHomeZE")
+                        else if (rezOtpustanja == "btnHomeZE")
                         {
                             // Home does exactly what restart does, including the reported event
                             // name.
@@ -344,7 +344,7 @@ public class ZadnjiEkran : MonoBehaviour
                             sounds.PlaySoundKlik();
                             Reset();
                         }
-                        else if (rez2 == "btnMoreGamesZE")
+                        else if (rezOtpustanja == "btnMoreGamesZE")
                         {
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***btnMoreGamesZE"); 
                             sounds.PlaySoundKlik();
@@ -358,7 +358,7 @@ public class ZadnjiEkran : MonoBehaviour
                                 Debug.LogError("Greska more games");
                             }
                         }
-                        else if (rez2 == "btnRateZE")
+                        else if (rezOtpustanja == "btnRateZE")
                         {
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***btnRateZE"); 
                             sounds.PlaySoundKlik();
@@ -371,7 +371,7 @@ public class ZadnjiEkran : MonoBehaviour
                                 Debug.LogError("Greska rate us");
                             }
                         }
-                        else if (rez2 == "btnShareZE")
+                        else if (rezOtpustanja == "btnShareZE")
                         {
                             Komunikacija.SendMessage("Share", "");
                             buttonKomunikacija.SendMessage ("ButtonClick", "zadnjiekran***btnShareZE"); 
