@@ -125,29 +125,28 @@ public class ButtonManager : MonoBehaviour
 	private void Start()
 	{
 		ad_tools2 = GameObject.Find("Chartboost").GetComponent<AD_tools2>();
-		Glavna component = GameObject.Find("GlavnaSkripta").GetComponent<Glavna>();
+		Glavna glavna = GameObject.Find("GlavnaSkripta").GetComponent<Glavna>();
 		dressUpBtnStatus = new bool[categoryHolder.childCount];
 		for (int i = 0; i < categoryHolder.childCount; i++)
 		{
 			dressUpBtnStatus[i] = true;
 		}
-		GameObject[] array = new GameObject[4]
+		GameObject[] likovi = new GameObject[4]
 		{
-			component.GetScena1(),
-			component.GetScena2(),
-			component.GetScena3(),
-			component.GetScena4()
+			glavna.GetScena1(),
+			glavna.GetScena2(),
+			glavna.GetScena3(),
+			glavna.GetScena4()
 		};
-		string name = "Canvas/Panel/Scroll View/Scrollbar";
-		GameObject gameObject = GameObject.Find(name);
-		Scrollbar component2 = gameObject.GetComponent<Scrollbar>();
-		component2.value = 1f;
+		GameObject scrollbarObject = GameObject.Find("Canvas/Panel/Scroll View/Scrollbar");
+		Scrollbar scrollbar = scrollbarObject.GetComponent<Scrollbar>();
+		scrollbar.value = 1f;
 		buttonsDole = 0;
 		for (int j = 0; j < 4; j++)
 		{
 			if (j == redBrojLika)
 			{
-				vilaPlay = array[j];
+				vilaPlay = likovi[j];
 				vilaPlay.SetActive(true);
 			}
 		}
@@ -256,9 +255,8 @@ public class ButtonManager : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		string path = "MainScena/Buttons/DugmiciDesno";
 		GameObject allButtons = GameObject.Find(path);
-		BoxCollider[] componentsInChildren = allButtons.GetComponentsInChildren<BoxCollider>();
-		BoxCollider[] array = componentsInChildren;
-		foreach (BoxCollider boxCollider in array)
+		BoxCollider[] colliders = allButtons.GetComponentsInChildren<BoxCollider>();
+		foreach (BoxCollider boxCollider in colliders)
 		{
 			boxCollider.enabled = active;
 		}
