@@ -19,9 +19,9 @@ using UnityEngine;
 			void Update()
 			{
 				TextMesh textMesh = textLoading.GetComponent<TextMesh>();
-				Color color = new Color (1f, 1f, 1f);
-				Color color2 = new Color (1f, 1f, 1f);
-				textMesh.color = Color.Lerp (color2, color, t);
+				Color endColor = new Color (1f, 1f, 1f);
+				Color startColor = new Color (1f, 1f, 1f);
+				textMesh.color = Color.Lerp (startColor, endColor, t);
 				
 				if (t < 1f)
 				{
@@ -32,7 +32,7 @@ using UnityEngine;
 				}
 				if (t >= 1f)  // Если разница равна 1:
 				{
-					textMesh.color = Color.Lerp (color, color2, reverseT);
+					textMesh.color = Color.Lerp (endColor, startColor, reverseT);
 					if (reverseT < 1f) {
 							reverseT += Time.deltaTime / 1.2f;
 					}
