@@ -307,7 +307,7 @@ public class GlavnaBiranje : MonoBehaviour
                     try
                     {
                         Scrollbar myScroll = GameObject.Find(slider).GetComponent<Scrollbar>();
-                        float holder = myScroll.value;
+                        float scrollValue = myScroll.value;
                         if (mouseDown - mouseUp >= 0)
                         {
                             facingRight = true;
@@ -319,48 +319,48 @@ public class GlavnaBiranje : MonoBehaviour
 
                         if (facingRight)
                         {
-                            holder = myScroll.value + offSet;
+                            scrollValue = myScroll.value + offSet;
                         }
                         else
                         {
-                            holder = myScroll.value - offSet;
+                            scrollValue = myScroll.value - offSet;
                         }
 
-                        if (holder > 0.3f && holder < 0.36f)
+                        if (scrollValue > 0.3f && scrollValue < 0.36f)
                         {
-                            myScroll.value = Mathf.Lerp(holder, 0.33f, Time.deltaTime * 10f);
+                            myScroll.value = Mathf.Lerp(scrollValue, 0.33f, Time.deltaTime * 10f);
                         }
-                        else if (holder <= 0.03f)
+                        else if (scrollValue <= 0.03f)
                         {
-                            myScroll.value = Mathf.Lerp(holder, 0f, Time.deltaTime * 10f);
+                            myScroll.value = Mathf.Lerp(scrollValue, 0f, Time.deltaTime * 10f);
 
                         }
-                        else if (holder >= 0.63f && holder < 0.69f)
+                        else if (scrollValue >= 0.63f && scrollValue < 0.69f)
                         {
-                            myScroll.value = Mathf.Lerp(holder, 0.66f, Time.deltaTime * 10f);
+                            myScroll.value = Mathf.Lerp(scrollValue, 0.66f, Time.deltaTime * 10f);
 
                         }
-                        else if (holder >= 0.97f)
+                        else if (scrollValue >= 0.97f)
                         {
-                            myScroll.value = Mathf.Lerp(holder, 1f, Time.deltaTime * 10f);
+                            myScroll.value = Mathf.Lerp(scrollValue, 1f, Time.deltaTime * 10f);
                         }
 
-                        if (holder < 0.01f)
+                        if (scrollValue < 0.01f)
                         {
                             mouseUpCharacter = false;
                             myScroll.value = 0f;
                         }
-                        else if (0.32f < holder && holder < 0.34f)
+                        else if (0.32f < scrollValue && scrollValue < 0.34f)
                         {
                             mouseUpCharacter = false;
                             myScroll.value = 0.33f;
                         }
-                        else if (0.65f < holder && holder < 0.67f)
+                        else if (0.65f < scrollValue && scrollValue < 0.67f)
                         {
                             mouseUpCharacter = false;
                             myScroll.value = 0.66f;
                         }
-                        else if (holder > 0.99f)
+                        else if (scrollValue > 0.99f)
                         {
                             mouseUpCharacter = false;
                             myScroll.value = 1f;
