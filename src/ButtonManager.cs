@@ -689,18 +689,18 @@ public class ButtonManager : MonoBehaviour
 
 	private GameObject[] ButtonsCategories()
 	{
-		GameObject[] array = new GameObject[categoryHolder.childCount];
+		GameObject[] buttons = new GameObject[categoryHolder.childCount];
 		for (int i = 0; i < categoryHolder.childCount; i++)
 		{
 			try
 			{
-				array[i] = GameObject.Find("Canvas/Panel/Scroll View/CategoryHolder/Button" + (i + 1));
+				buttons[i] = GameObject.Find("Canvas/Panel/Scroll View/CategoryHolder/Button" + (i + 1));
 			}
 			catch
 			{
 			}
 		}
-		return array;
+		return buttons;
 	}
 
 	private void ResetAktivnihDugmica()
@@ -708,25 +708,25 @@ public class ButtonManager : MonoBehaviour
 		dressUpTeksture[redBrojLika].ResetButtons(101);
 	}
 
-	private void SetButtonState(int num)
+	private void SetButtonState(int activeIndex)
 	{
-		GameObject[] array = ButtonsCategories();
+		GameObject[] buttons = ButtonsCategories();
 		for (int i = 0; i < categoryHolder.childCount; i++)
 		{
-			if (!(array[i] != null))
+			if (buttons[i] == null)
 			{
 				continue;
 			}
-			if (i == num)
+			if (i == activeIndex)
 			{
-				if (array[i].activeInHierarchy)
+				if (buttons[i].activeInHierarchy)
 				{
-					array[i].GetComponent<Image>().sprite = imgActive;
+					buttons[i].GetComponent<Image>().sprite = imgActive;
 				}
 			}
-			else if (array[i].activeInHierarchy)
+			else if (buttons[i].activeInHierarchy)
 			{
-				array[i].GetComponent<Image>().sprite = imgNormal;
+				buttons[i].GetComponent<Image>().sprite = imgNormal;
 			}
 		}
 	}
@@ -934,7 +934,7 @@ public class ButtonManager : MonoBehaviour
 
 	private string GetIconPath()
 	{
-		string[] array = new string[14]
+		string[] kategorije = new string[14]
 		{
 			"Haljine",
 			"Majice",
@@ -951,7 +951,7 @@ public class ButtonManager : MonoBehaviour
 			"-----",
 			"Ogrlice"
 		};
-		return "Ikone/Character0/" + array[komadOdece];
+		return "Ikone/Character0/" + kategorije[komadOdece];
 	}
 
 	private void DugmiciSettingsAnimacija()
