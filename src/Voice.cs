@@ -14,7 +14,7 @@ public class Voice : MonoBehaviour
 	public AudioSource klikPostavljanjeOdece;
 	public AudioSource klikSwipe;
 	//brojac glasa, posle poslednjeg glas ide od pocetka
-	private int i = 0;
+	private int brojacGlasa = 0;
 	public void PlaySwipe()
 	{
 		int sound = PlayerPrefs.GetInt("sound");
@@ -67,18 +67,18 @@ public class Voice : MonoBehaviour
 	public void DinahPrica()
     {
         int sound = PlayerPrefs.GetInt("sound");
-        GameObject temp = GameObject.Find("Scena1/Character1");
-        if (i >= dinahVoices.Length)
+        GameObject lik = GameObject.Find("Scena1/Character1");
+        if (brojacGlasa >= dinahVoices.Length)
         {
-            i = 0;
+            brojacGlasa = 0;
         }
 
-        temp.GetComponent<AudioSource>().clip = dinahVoices[i];
-        i++;
+        lik.GetComponent<AudioSource>().clip = dinahVoices[brojacGlasa];
+        brojacGlasa++;
 
         if (sound == 1)
         {
-            temp.GetComponent<AudioSource>().Play();
+            lik.GetComponent<AudioSource>().Play();
         }
 
     }
@@ -87,16 +87,16 @@ public class Voice : MonoBehaviour
     {
         int sound = PlayerPrefs.GetInt("sound");
 
-        GameObject temp = GameObject.Find("Scena2/Character2");
-        if (i >= ariaVoices.Length)
+        GameObject lik = GameObject.Find("Scena2/Character2");
+        if (brojacGlasa >= ariaVoices.Length)
         {
-            i = 0;
+            brojacGlasa = 0;
         }
-        temp.GetComponent<AudioSource>().clip = ariaVoices[i];
-        i++;
+        lik.GetComponent<AudioSource>().clip = ariaVoices[brojacGlasa];
+        brojacGlasa++;
         if (sound == 1)
         {
-            temp.GetComponent<AudioSource>().Play();
+            lik.GetComponent<AudioSource>().Play();
         }
 
     }
@@ -104,16 +104,16 @@ public class Voice : MonoBehaviour
     public void PhilipPrica()
     {
         int sound = PlayerPrefs.GetInt("sound");
-        GameObject temp = GameObject.Find("Scena3/Character3");
-        if (i >= philipVoices.Length)
+        GameObject lik = GameObject.Find("Scena3/Character3");
+        if (brojacGlasa >= philipVoices.Length)
         {
-            i = 0;
+            brojacGlasa = 0;
         }
-        temp.GetComponent<AudioSource>().clip = philipVoices[i];
-        i++;
+        lik.GetComponent<AudioSource>().clip = philipVoices[brojacGlasa];
+        brojacGlasa++;
         if (sound == 1)
         {
-            temp.GetComponent<AudioSource>().Play();
+            lik.GetComponent<AudioSource>().Play();
         }
 
     }
@@ -121,16 +121,16 @@ public class Voice : MonoBehaviour
     public void Character4Prica()
     {
         int sound = PlayerPrefs.GetInt("sound");
-        GameObject temp = GameObject.Find("Scena4/Character4");
-        if (i >= character4Voices.Length)
+        GameObject lik = GameObject.Find("Scena4/Character4");
+        if (brojacGlasa >= character4Voices.Length)
         {
-            i = 0;
+            brojacGlasa = 0;
         }
-        temp.GetComponent<AudioSource>().clip = character4Voices[i];
-        i++;
+        lik.GetComponent<AudioSource>().clip = character4Voices[brojacGlasa];
+        brojacGlasa++;
         if (sound == 1)
         {
-            temp.GetComponent<AudioSource>().Play();
+            lik.GetComponent<AudioSource>().Play();
         }
 
     }
