@@ -215,9 +215,9 @@ public class GlavnaBiranje : MonoBehaviour
                 anim.enabled = false;
             }
 
-            foreach (AudioSource myAu in audios)
+            foreach (AudioSource audioSource in audios)
             {
-                myAu.enabled = false;
+                audioSource.enabled = false;
             }
 
             myScroll.numberOfSteps = 1;
@@ -230,9 +230,9 @@ public class GlavnaBiranje : MonoBehaviour
             {
                 startingSlider = false;
                 myScroll.numberOfSteps = 1;
-                foreach (AudioSource myAu in audios)
+                foreach (AudioSource audioSource in audios)
                 {
-                    myAu.enabled = true;
+                    audioSource.enabled = true;
                 }
                 foreach (Animator anim in animators)
                 {
