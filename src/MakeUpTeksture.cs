@@ -40,9 +40,9 @@ public class MakeUpTeksture : MonoBehaviour
         }
     }
 
-    private void RemoveDef(int num)
+    private void RemoveDef(int brHoldera)
     {
-        deloviHolder[num].sprite = prazna;
+        deloviHolder[brHoldera].sprite = prazna;
     }
 
     public void MakeUp(int redBrLika, int elem, int brOdece, bool shuffle)
@@ -77,8 +77,8 @@ public class MakeUpTeksture : MonoBehaviour
                     deloviHolder[5].sprite = prazna;
                 }
 
-                Sprite[] tmp = Resources.LoadAll<Sprite>(path);
-                deloviHolder[elem].sprite = tmp[0];
+                Sprite[] sprajtovi = Resources.LoadAll<Sprite>(path);
+                deloviHolder[elem].sprite = sprajtovi[0];
                 makeUpElementi[brOdece - 1].sprite = activeSprite;
                 ResetButtons(brOdece - 1);
                 oldPath = path;

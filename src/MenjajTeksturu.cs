@@ -26,10 +26,10 @@ public class MenjajTeksturu : MonoBehaviour {
     /// <summary>
     /// brise definisanu odecu prethodnu kako sve tako i random srednji proces(holder za kosa, oci...)
     /// </summary>
-    /// <param name="num">holder za cistku</param>
-    public void RemoveDef(int num)
+    /// <param name="brHoldera">holder za cistku</param>
+    public void RemoveDef(int brHoldera)
     {
-        deloviHolder[num].sprite = prazna; 
+        deloviHolder[brHoldera].sprite = prazna; 
     }
 
 
@@ -77,9 +77,9 @@ public class MenjajTeksturu : MonoBehaviour {
                     deloviHolder[0].sprite = prazna;
                     deloviHolder[3].sprite = prazna;
                 }
-                    Sprite[] tmp = Resources.LoadAll<Sprite>(realPath);
+                    Sprite[] sprajtovi = Resources.LoadAll<Sprite>(realPath);
 
-                    deloviHolder[elem].sprite = tmp[brOdece - 1];
+                    deloviHolder[elem].sprite = sprajtovi[brOdece - 1];
 
                 dressUpElementi[brOdece - 1].sprite = activeSprite;
                 ResetButtons(brOdece-1);
@@ -118,11 +118,11 @@ public class MenjajTeksturu : MonoBehaviour {
     }
 
 
-    public void SetBtnElemBackground(int num)
+    public void SetBtnElemBackground(int brAktivnog)
     {
         for (int i = 0; i < dressUpElementi.Length; i++)
         {
-            if (i != num)
+            if (i != brAktivnog)
             {
                 dressUpElementi[i].sprite = normalSprite;
             }

@@ -20,9 +20,9 @@ public class PromeniPozadinu : MonoBehaviour
     /// <summary>
     /// Postavlja odredjenu pozadinu
     /// </summary>
-    public void SetBackground(int num)
+    public void SetBackground(int brojPozadine)
     {
-        Sprite[] background = Resources.LoadAll<Sprite>("Pozadine/" + num.ToString());
+        Sprite[] background = Resources.LoadAll<Sprite>("Pozadine/" + brojPozadine.ToString());
         pozadinaSprite.sprite = background[0];
         Resources.UnloadUnusedAssets();
     }
