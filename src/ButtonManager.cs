@@ -883,45 +883,45 @@ public class ButtonManager : MonoBehaviour
 
 	private void ShowIcons(int index)
 	{
-		string text = string.Empty;
-		GameObject[] array = new GameObject[elementi.childCount];
+		string buttonsPath = string.Empty;
+		GameObject[] icons = new GameObject[elementi.childCount];
 		if (index == 0)
 		{
-			text = "Canvas/Panel/ScrollViewElementi/Elementi/";
+			buttonsPath = "Canvas/Panel/ScrollViewElementi/Elementi/";
 			string iconPath = GetIconPath();
-			int num = 0;
-			while (num < elementi.childCount)
+			int i = 0;
+			while (i < elementi.childCount)
 			{
-				array[num] = GameObject.Find(text + "Button" + num + "/Image" + num);
-				if ((bool)array[num])
+				icons[i] = GameObject.Find(buttonsPath + "Button" + i + "/Image" + i);
+				if (icons[i])
 				{
 					try
 					{
-						Sprite[] array2 = Resources.LoadAll<Sprite>(iconPath);
-						array[num].GetComponent<Image>().sprite = array2[num];
+						Sprite[] sprites = Resources.LoadAll<Sprite>(iconPath);
+						icons[i].GetComponent<Image>().sprite = sprites[i];
 					}
 					catch
 					{
 						Debug.LogError("Greska prilikom postavljanja ikonica.");
 					}
 				}
-				num++;
+				i++;
 			}
 			itemsScript.CheckIsUnlock(redBrojLika);
 		}
 		else
 		{
-			text = "Canvas/Panel/ScrollViewElementi/Elementi/";
+			buttonsPath = "Canvas/Panel/ScrollViewElementi/Elementi/";
 			string path = "Ikone/Pozadine";
 			for (int i = 0; i < elementi.childCount; i++)
 			{
-				array[i] = GameObject.Find(text + "Button" + i + "/Image" + i);
-				if ((bool)array[i])
+				icons[i] = GameObject.Find(buttonsPath + "Button" + i + "/Image" + i);
+				if (icons[i])
 				{
 					try
 					{
-						Sprite[] array3 = Resources.LoadAll<Sprite>(path);
-						array[i].GetComponent<Image>().sprite = array3[i];
+						Sprite[] sprites = Resources.LoadAll<Sprite>(path);
+						icons[i].GetComponent<Image>().sprite = sprites[i];
 					}
 					catch
 					{
