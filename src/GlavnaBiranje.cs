@@ -812,12 +812,12 @@ public class GlavnaBiranje : MonoBehaviour
         soundHome.PlayIntroduceDinah();
         string audioPath = "Characters/Holder/ScrollRect/Holder/Button1";
         GameObject talk1 = GameObject.Find(audioPath);
-        AudioSource audioSourceAria = GameObject.Find(audioPath).GetComponent<AudioSource>();
+        AudioSource audioSourceDinah = GameObject.Find(audioPath).GetComponent<AudioSource>();
         if (talk1)
         {
             if (mySound == 1)
             {
-                yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5f);
+                yield return new WaitForSeconds(audioSourceDinah.clip.length - 0.5f);
             }
         }
         else
@@ -905,12 +905,12 @@ public class GlavnaBiranje : MonoBehaviour
         soundHome.PlayIntroducePhilip();
         string audioPath = "Characters/Holder/ScrollRect/Holder/Button3";
         GameObject talk3 = GameObject.Find(audioPath);
-        AudioSource audioSourceAria = GameObject.Find(audioPath).GetComponent<AudioSource>();
+        AudioSource audioSourcePhilip = GameObject.Find(audioPath).GetComponent<AudioSource>();
         if (talk3)
         {
             if (mySound == 1)
             {
-                yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5f);
+                yield return new WaitForSeconds(audioSourcePhilip.clip.length - 0.5f);
             }
         }
         else
@@ -939,12 +939,12 @@ public class GlavnaBiranje : MonoBehaviour
         soundHome.PlayIntroduceCharacter4();
         string audioPath = "Characters/Holder/ScrollRect/Holder/Button4";
         GameObject talk4 = GameObject.Find(audioPath);
-        AudioSource audioSourceAria = GameObject.Find(audioPath).GetComponent<AudioSource>();
+        AudioSource audioSourceCharacter4 = GameObject.Find(audioPath).GetComponent<AudioSource>();
         if (talk4)
         {
             if (mySound == 1)
             {
-                yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5f);
+                yield return new WaitForSeconds(audioSourceCharacter4.clip.length - 0.5f);
             }
         }
         else
