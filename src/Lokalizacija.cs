@@ -63,11 +63,11 @@ public class Lokalizacija : MonoBehaviour {
     {
         for (int i = 0; i < Tekstovi.Length; i++)
         {
-             string tmp = Tekstovi[i].text;
+             string tekst = Tekstovi[i].text;
             Tekstovi[i].text = string.Empty;
-            for (int j = 0; j < tmp.Length; j++)
+            for (int j = 0; j < tekst.Length; j++)
             {
-                Tekstovi[i].text += tmp[tmp.Length - j - 1];
+                Tekstovi[i].text += tekst[tekst.Length - j - 1];
             }
         }
     }

@@ -44,10 +44,10 @@ public class LokalizacijaHome : MonoBehaviour {
 
 	public void SrediArapski () {
 		for(int i = 0; i< Tekstovi.Length; i++){
-			string T = Tekstovi[i].text;
+			string tekst = Tekstovi[i].text;
 			Tekstovi[i].text = string.Empty;
-			for(int j = 0; j< T.Length; j++){
-				Tekstovi[i].text+= T[T.Length-j-1];
+			for(int j = 0; j< tekst.Length; j++){
+				Tekstovi[i].text+= tekst[tekst.Length-j-1];
 			}
 		}
 	}

@@ -115,9 +115,9 @@ public class PomerajLika : MonoBehaviour {
         {
             //Za skaliranje
             float TrenutnoRastojanje = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
-            float sk = (TrenutnoRastojanje * PocetniScale) / PocetnoRastojanje;
-            sk = Mathf.Clamp(sk, 0.5f, 20f);
-            character.localScale = new Vector3(sk, sk, 1);
+            float skala = (TrenutnoRastojanje * PocetniScale) / PocetnoRastojanje;
+            skala = Mathf.Clamp(skala, 0.5f, 20f);
+            character.localScale = new Vector3(skala, skala, 1);
             Debug.Log("Unity:Skaliranje");
 
             //Pomeranje

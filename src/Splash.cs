@@ -19,22 +19,22 @@ public class Splash : MonoBehaviour
     {
         
 		Debug.Log("Splash");
-        GameObject splahsCanvas = GameObject.Find("Splash/image");
+        GameObject splashImage = GameObject.Find("Splash/image");
 
         // The checks run in order, so an aspect above 0.7 ends at 1.95, and an aspect from 0.6 to
         // 0.63 keeps the image's own scale.
         float aspekt = Camera.main.aspect;
         if (aspekt > 0.63f)
         {
-            splahsCanvas.transform.localScale = new Vector3(1.75f, 1.75f, 1f);
+            splashImage.transform.localScale = new Vector3(1.75f, 1.75f, 1f);
         }
         if (aspekt > 0.7f)
 		{
-			splahsCanvas.transform.localScale = new Vector3(1.95f, 1.95f, 1f);
+			splashImage.transform.localScale = new Vector3(1.95f, 1.95f, 1f);
 		}
         if (aspekt < 0.6f)
         {
-            splahsCanvas.transform.localScale = new Vector3(1.47f, 1.47f, 1f);
+            splashImage.transform.localScale = new Vector3(1.47f, 1.47f, 1f);
         }
     }
 

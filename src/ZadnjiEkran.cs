@@ -238,23 +238,23 @@ public class ZadnjiEkran : MonoBehaviour
         transform.GetChild(0).gameObject.SetActive(true);
 
         GameObject slika = GameObject.Find("ZadnjiEkran/Dialog");
-        Texture2D pom = null;
+        Texture2D tekstura = null;
         // Sets masterPath as a side effect, so it must run before the File.Exists check.
         Skaliranje(Screen.width, putanja);
 
         if (File.Exists(masterPath))
         {
-            pom = new Texture2D(2, 2, TextureFormat.ARGB32, false);
-            pom.LoadImage(File.ReadAllBytes(masterPath));
-            int slikaSirina = pom.width;
-            int slikaVisina = pom.height;
+            tekstura = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+            tekstura.LoadImage(File.ReadAllBytes(masterPath));
+            int slikaSirina = tekstura.width;
+            int slikaVisina = tekstura.height;
             // The picture is 14 units high and 14 times aspect wide, and the frame adds 3 to the
             // width and 2 to the height. A 720x1280 photo gives aspect 0.5625, a 7.875 by 14
             // picture and a 10.875 by 16 frame.
             float aspekt = (float)slikaSirina / slikaVisina;
             slika.transform.localScale = new Vector3(14 * aspekt, 14, 0.1f);
             ram.transform.localScale = new Vector3(14 * aspekt + 3, 16, 0.1f);
-            slika.GetComponent<Renderer>().material.mainTexture = pom;
+            slika.GetComponent<Renderer>().material.mainTexture = tekstura;
         }
         else
         {
