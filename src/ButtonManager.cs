@@ -384,24 +384,21 @@ public class ButtonManager : MonoBehaviour
 
 	private void DugmiciLevoAnimacija()
 	{
-		string name = "MainScena/Buttons/DugmiciDesno/btnMusic";
-		string name2 = "MainScena/Buttons/DugmiciDesno/btnSound";
-		string name3 = "MainScena/Buttons/DugmiciDesno/btnAbout";
-		GameObject gameObject = GameObject.Find(name);
-		GameObject gameObject2 = GameObject.Find(name2);
-		GameObject gameObject3 = GameObject.Find(name3);
+		GameObject btnMusic = GameObject.Find("MainScena/Buttons/DugmiciDesno/btnMusic");
+		GameObject btnSound = GameObject.Find("MainScena/Buttons/DugmiciDesno/btnSound");
+		GameObject btnAbout = GameObject.Find("MainScena/Buttons/DugmiciDesno/btnAbout");
 		if (isButtonsDown == 0)
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("trigger");
-			gameObject2.GetComponent<Animator>().SetTrigger("trigger");
-			gameObject3.GetComponent<Animator>().SetTrigger("trigger");
+			btnMusic.GetComponent<Animator>().SetTrigger("trigger");
+			btnSound.GetComponent<Animator>().SetTrigger("trigger");
+			btnAbout.GetComponent<Animator>().SetTrigger("trigger");
 			isButtonsDown = 1;
 		}
 		else
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("triggerDesno");
-			gameObject2.GetComponent<Animator>().SetTrigger("triggerDesno");
-			gameObject3.GetComponent<Animator>().SetTrigger("triggerDesno");
+			btnMusic.GetComponent<Animator>().SetTrigger("triggerDesno");
+			btnSound.GetComponent<Animator>().SetTrigger("triggerDesno");
+			btnAbout.GetComponent<Animator>().SetTrigger("triggerDesno");
 			isButtonsDown = 0;
 		}
 	}
@@ -956,51 +953,46 @@ public class ButtonManager : MonoBehaviour
 
 	private void DugmiciSettingsAnimacija()
 	{
-		string name = "MenuChoose/Dugmici/DugmiciDesno/btnSounds";
-		string name2 = "MenuChoose/Dugmici/DugmiciDesno/btnLike";
-		string name3 = "MenuChoose/Dugmici/DugmiciDesno/btnAbout";
-		GameObject gameObject = GameObject.Find(name);
-		GameObject gameObject2 = GameObject.Find(name2);
-		GameObject gameObject3 = GameObject.Find(name3);
+		GameObject btnSounds = GameObject.Find("MenuChoose/Dugmici/DugmiciDesno/btnSounds");
+		GameObject btnLike = GameObject.Find("MenuChoose/Dugmici/DugmiciDesno/btnLike");
+		GameObject btnAbout = GameObject.Find("MenuChoose/Dugmici/DugmiciDesno/btnAbout");
 		if (settingsDole == 0)
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("dole");
-			gameObject2.GetComponent<Animator>().SetTrigger("dole");
-			gameObject3.GetComponent<Animator>().SetTrigger("dole");
+			btnSounds.GetComponent<Animator>().SetTrigger("dole");
+			btnLike.GetComponent<Animator>().SetTrigger("dole");
+			btnAbout.GetComponent<Animator>().SetTrigger("dole");
 			settingsDole = 1;
 		}
 		else
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("gore");
-			gameObject2.GetComponent<Animator>().SetTrigger("gore");
-			gameObject3.GetComponent<Animator>().SetTrigger("gore");
+			btnSounds.GetComponent<Animator>().SetTrigger("gore");
+			btnLike.GetComponent<Animator>().SetTrigger("gore");
+			btnAbout.GetComponent<Animator>().SetTrigger("gore");
 			settingsDole = 0;
 		}
 	}
 
 	private void DugmiciDesnoAnimacija()
 	{
-		string name = "MainScena/Buttons/btnDesno/ostliHolder";
-		GameObject gameObject = GameObject.Find(name);
+		GameObject ostaliHolder = GameObject.Find("MainScena/Buttons/btnDesno/ostliHolder");
 		if (buttonsDole == 0)
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("show");
+			ostaliHolder.GetComponent<Animator>().SetTrigger("show");
 			buttonsDole = 1;
 		}
 		else
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("hide");
+			ostaliHolder.GetComponent<Animator>().SetTrigger("hide");
 			buttonsDole = 0;
 		}
 	}
 
 	private void DugmiciDesnoReset()
 	{
-		string name = "MainScena/Buttons/btnDesno/ostliHolder";
-		GameObject gameObject = GameObject.Find(name);
+		GameObject ostaliHolder = GameObject.Find("MainScena/Buttons/btnDesno/ostliHolder");
 		if (buttonsDole == 1)
 		{
-			gameObject.GetComponent<Animator>().SetTrigger("hide");
+			ostaliHolder.GetComponent<Animator>().SetTrigger("hide");
 			buttonsDole = 0;
 		}
 	}
