@@ -391,7 +391,7 @@ public class GlavnaBiranje : MonoBehaviour
             mouseUp = Input.mousePosition.x;
 
             rez = RaycastFunct(Input.mousePosition);
-            string rezz = RaycastFunct(Input.mousePosition);
+            string rezProvera = RaycastFunct(Input.mousePosition);
 
             if (rez != string.Empty && rez != "Zatamni" && rez != "Slider")
             {
@@ -403,7 +403,7 @@ public class GlavnaBiranje : MonoBehaviour
             }
             if (rez != string.Empty &&
                 rez != "Zatamni" &&
-                rez == rezz)
+                rez == rezProvera)
             {
                 // Nasao je RAYCAST i razumje svoje collidere
                 // u zavisnosti sta je pogodio shvata sta da radi
@@ -413,7 +413,7 @@ public class GlavnaBiranje : MonoBehaviour
                 {
                     foreach (RaycastHit hit in hits)
                     {
-                        if (hit.collider.gameObject.name == rezz)
+                        if (hit.collider.gameObject.name == rezProvera)
                         {
                             // *** Rjesen problem da se karakter ne bi
                             // *** desio cim se pokrene aplikacija
