@@ -45,31 +45,31 @@ public class SlikanjeSkripta : MonoBehaviour
     //izabrani lik i njegov kolider
     private GameObject character;
     private Collider mainCollider;
-    private int br;
+    private int brojLika;
     public GameObject buttonsCategories;
     public GameObject maskBackground;
     public GameObject menuSlikanje;
     private void OnEnable()
     {
         //stavlja u temp varijablu brojac lika po kome skida kolider
-        br = ButtonManager.redBrojLika;
-        UnityEngine.Debug.Log("*SLIKANJE*" + br.ToString());
-        if (br == 0)
+        brojLika = ButtonManager.redBrojLika;
+        UnityEngine.Debug.Log("*SLIKANJE*" + brojLika.ToString());
+        if (brojLika == 0)
         {
             character = scena1;
             mainCollider = collider1;
         }
-        else if (br == 1)
+        else if (brojLika == 1)
         {
             character = scena2;
             mainCollider = collider2;
         }
-        else if (br == 2)
+        else if (brojLika == 2)
         {
             character = scena3;
             mainCollider = collider3;
         }
-        else if (br == 3)
+        else if (brojLika == 3)
         {
             character = scena4;
             mainCollider = collider4;
