@@ -679,9 +679,9 @@ public class ButtonManager : MonoBehaviour
 		}
 	}
 
-	private void ShowLocks(bool hide)
+	private void ShowLocks(bool show)
 	{
-		katanac.gameObject.SetActive(hide);
+		katanac.gameObject.SetActive(show);
 	}
 
 	private GameObject[] ButtonsCategories()
@@ -754,7 +754,7 @@ public class ButtonManager : MonoBehaviour
 		{
 			SetButtonState(index);
 			elementi.gameObject.SetActive(value: true);
-			ShowLocks(hide: true);
+			ShowLocks(show: true);
 			for (int i = 0; i < categoryHolder.childCount; i++)
 			{
 				if (index != i)
@@ -773,7 +773,7 @@ public class ButtonManager : MonoBehaviour
 			}
 			SetButtonState(101);
 			elementi.gameObject.SetActive(value: false);
-			ShowLocks(hide: false);
+			ShowLocks(show: false);
 		}
 		btnPoz = true;
 		komadOdece = index;
@@ -794,12 +794,12 @@ public class ButtonManager : MonoBehaviour
 		{
 			SetButtonState(14);
 			elementi.gameObject.SetActive(value: true);
-			ShowLocks(hide: true);
+			ShowLocks(show: true);
 		}
 		else
 		{
 			elementi.gameObject.SetActive(value: false);
-			ShowLocks(hide: false);
+			ShowLocks(show: false);
 		}
 		btnPoz = !btnPoz;
 		for (int i = 0; i < 14; i++)
@@ -827,7 +827,7 @@ public class ButtonManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(5f);
 		elementi.gameObject.SetActive(value: false);
-		ShowLocks(hide: false);
+		ShowLocks(show: false);
 		int i = 0;
 		while (i < 14)
 		{
