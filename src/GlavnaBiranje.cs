@@ -1035,11 +1035,11 @@ public class GlavnaBiranje : MonoBehaviour
     /// <summary>
     /// RaycastHit
     /// </summary>
-    string RaycastFunct(Vector3 tach)
+    string RaycastFunct(Vector3 screenPoint)
     {
 
         // Vraca ime collider-a koji je pogodio
-        Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        Ray ray = Camera.main.ScreenPointToRay(screenPoint + Vector3.forward * 4.71f);
         RaycastHit hit;
         if (Physics.Raycast(ray, out hit, 30f))
         {
