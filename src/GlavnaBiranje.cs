@@ -1062,9 +1062,9 @@ public class GlavnaBiranje : MonoBehaviour
         Application.Quit();
     }
 
-    public void CloseDialogEvent(GameObject obj)
+    public void CloseDialogEvent(GameObject dialog)
     {
-        if (obj.name.Equals("AboutDialog"))
+        if (dialog.name.Equals("AboutDialog"))
         {
             AD_tools2.canShowBanner = true;
             AD_tools2.ShowBanner();
@@ -1073,7 +1073,7 @@ public class GlavnaBiranje : MonoBehaviour
         soundHome.PlayClickSound();
         StartCoroutine(ButtonsColliderState(true));
         StartCoroutine(TurnOnCharColliders(true));
-        obj.SetActive(false);
+        dialog.SetActive(false);
         canClickOnCharacter = false;
     }
 
