@@ -1206,7 +1206,7 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.8 && myVal <= 1d && canEnterPage4 == true)
+            else if (myVal > 0.8 && myVal <= 1f && canEnterPage4 == true)
             {
                 soundHome.StopIntroduceCharacter3();
                 canEnterPage4 = false;
