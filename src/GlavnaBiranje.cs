@@ -1141,7 +1141,7 @@ public class GlavnaBiranje : MonoBehaviour
     {
         string slider = "Characters/Holder/ScrollRect/Scrollbar";
         Scrollbar myScroll = GameObject.Find(slider).GetComponent<Scrollbar>();
-        float myVal = myScroll.value;
+        float scrollValue = myScroll.value;
         GameObject[] likovi = new GameObject[4];
         for (int i = 0; i < 4; i++)
         {
@@ -1151,7 +1151,7 @@ public class GlavnaBiranje : MonoBehaviour
 
         if (!startingSlider)
         {
-            if (myVal >= 0f && myVal < 0.15 && canEnterPage1 == true)
+            if (scrollValue >= 0f && scrollValue < 0.15 && canEnterPage1 == true)
             {
                 soundHome.StopIntroduceCharacter2();
                 canEnterPage1 = false;
@@ -1168,7 +1168,7 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.3 && myVal < 0.35 && canEnterPage2 == true)
+            else if (scrollValue > 0.3 && scrollValue < 0.35 && canEnterPage2 == true)
             {
                 soundHome.StopIntroduceCharacter3();
                 soundHome.StopIntroduceCharacter1();
@@ -1187,7 +1187,7 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.6 && myVal < 0.7 && canEnterPage3 == true)
+            else if (scrollValue > 0.6 && scrollValue < 0.7 && canEnterPage3 == true)
             {
                 soundHome.StopIntroduceCharacter2();
                 soundHome.StopIntroduceCharacter4();
@@ -1206,7 +1206,7 @@ public class GlavnaBiranje : MonoBehaviour
                     }
                 }
             }
-            else if (myVal > 0.8 && myVal <= 1f && canEnterPage4 == true)
+            else if (scrollValue > 0.8 && scrollValue <= 1f && canEnterPage4 == true)
             {
                 soundHome.StopIntroduceCharacter3();
                 canEnterPage4 = false;
