@@ -262,9 +262,9 @@ public class ButtonManager : MonoBehaviour
 		}
 	}
 
-	public void CloseDialogEvent(GameObject obj)
+	public void CloseDialogEvent(GameObject dialog)
 	{
-		if (obj.name.Equals("AboutDialog"))
+		if (dialog.name.Equals("AboutDialog"))
 		{
 			AD_tools2.canShowBanner = true;
 			AD_tools2.ShowBanner();
@@ -272,7 +272,7 @@ public class ButtonManager : MonoBehaviour
 		buttonKomunikacija.SendMessage("ButtonClick", "ScenaBiranjeShop***Cancel");
 		voice.PlaySoundKlik();
 		StartCoroutine(ButtonsColliderState(active: true));
-		obj.SetActive(value: false);
+		dialog.SetActive(value: false);
 	}
 
 	public void btnSite()
