@@ -35,8 +35,8 @@ public class Sound : MonoBehaviour {
 		public	void			PlayIntroduceDinah() {
 				// This local shadows the field, so the field keeps the value read in Start.
 				int sound = PlayerPrefs.GetInt ("sound", 0);
-				string pom = "Characters/Holder/ScrollRect/Holder/Button1";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button1";
+				GameObject user = GameObject.Find (putanja);
 				// The clip is assigned even with sound off, so the button's source already holds
 				// it for any later Play.
 				user.GetComponent<AudioSource>().clip = introduceDinah;
@@ -50,8 +50,8 @@ public class Sound : MonoBehaviour {
 		public	AudioClip		introduceAria;
 		public	void			PlayIntroduceAria() {
 				int sound = PlayerPrefs.GetInt ("sound", 0);
-				string pom = "Characters/Holder/ScrollRect/Holder/Button2";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button2";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().clip = introduceAria;
 				if (sound == 1) {
 			user.GetComponent<AudioSource>().Play ();
@@ -61,8 +61,8 @@ public class Sound : MonoBehaviour {
 		public	AudioClip		introducePhilip;
 		public	void			PlayIntroducePhilip() {
 				int sound = PlayerPrefs.GetInt ("sound", 0);
-				string pom = "Characters/Holder/ScrollRect/Holder/Button3";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button3";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().clip = introducePhilip;
 				if (sound == 1) {
 			user.GetComponent<AudioSource>().Play ();
@@ -73,8 +73,8 @@ public class Sound : MonoBehaviour {
 		public	AudioClip		introduceCharacter4;
 		public	void			PlayIntroduceCharacter4() {
 				int sound = PlayerPrefs.GetInt ("sound", 0);
-				string pom = "Characters/Holder/ScrollRect/Holder/Button4";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button4";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().clip = introduceCharacter4;
 				if (sound == 1) {
 			user.GetComponent<AudioSource>().Play ();
@@ -82,24 +82,24 @@ public class Sound : MonoBehaviour {
 		}
 
 		public	void			StopIntroduceCharacter1() {
-				string pom = "Characters/Holder/ScrollRect/Holder/Button1";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button1";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().Stop();
 		}
 
 		public	void			StopIntroduceCharacter2() {
-				string pom = "Characters/Holder/ScrollRect/Holder/Button2";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button2";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().Stop();
 		}
 		public	void			StopIntroduceCharacter3() {
-				string pom = "Characters/Holder/ScrollRect/Holder/Button3";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button3";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().Stop();
 		}
 		public	void			StopIntroduceCharacter4() {
-				string pom = "Characters/Holder/ScrollRect/Holder/Button4";
-				GameObject user = GameObject.Find (pom);
+				string putanja = "Characters/Holder/ScrollRect/Holder/Button4";
+				GameObject user = GameObject.Find (putanja);
 				user.GetComponent<AudioSource>().Stop();
 		}
 
