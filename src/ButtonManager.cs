@@ -215,8 +215,8 @@ public class ButtonManager : MonoBehaviour
 		if (Input.GetMouseButtonUp(0))
 		{
 			rez = RaycastFunct(Input.mousePosition);
-			string pogodak = RaycastFunct(Input.mousePosition);
-			if (rez != string.Empty && rez != "Zatamni" && rez == pogodak)
+			string rezProvera = RaycastFunct(Input.mousePosition);
+			if (rez != string.Empty && rez != "Zatamni" && rez == rezProvera)
 			{
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit[] pogoci = Physics.RaycastAll(ray);
@@ -224,7 +224,7 @@ public class ButtonManager : MonoBehaviour
 				{
 					foreach (RaycastHit raycastHit in pogoci)
 					{
-						if (raycastHit.collider.gameObject.name == pogodak && !AD_tools2.reklamaUToku)
+						if (raycastHit.collider.gameObject.name == rezProvera && !AD_tools2.reklamaUToku)
 						{
 							ButtonClickEvent(raycastHit.collider.gameObject.name, firstClick: true);
 						}
@@ -1056,10 +1056,10 @@ public class ButtonManager : MonoBehaviour
 		}
 	}
 
-	private string RaycastFunct(Vector3 tach)
+	private string RaycastFunct(Vector3 screenPoint)
 	{
 		RaycastHit hitInfo;
-		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		Ray ray = Camera.main.ScreenPointToRay(screenPoint + Vector3.forward * 4.71f);
 		if (Physics.Raycast(ray, out hitInfo, 30f))
 		{
 			return hitInfo.transform.name;

@@ -76,10 +76,10 @@ public class SettingMenu : MonoBehaviour {
 
     }
      
-    string RaycastFunct(Vector3 tach)
+    string RaycastFunct(Vector3 screenPoint)
     {
         RaycastHit hit;
-         Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f); // punjen
+         Ray ray = Camera.main.ScreenPointToRay(screenPoint + Vector3.forward * 4.71f); // punjen
         if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;

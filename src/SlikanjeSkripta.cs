@@ -322,10 +322,10 @@ public class SlikanjeSkripta : MonoBehaviour
         }
     }
     //raycast vraca ime objekta na koji je kliknuto
-    string RaycastFunct(Vector3 tach)
+    string RaycastFunct(Vector3 screenPoint)
     {
         RaycastHit hit;
-        Ray ray = Camera.main.ScreenPointToRay(tach + (Vector3.forward * 4.71f));
+        Ray ray = Camera.main.ScreenPointToRay(screenPoint + (Vector3.forward * 4.71f));
         if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;

@@ -232,10 +232,10 @@ public class UcitajSliku : MonoBehaviour {
             btn.GetComponent<Animation>().Play("DugmeAnim");
         }
     }
-    string RaycastFunct(Vector3 tach)
+    string RaycastFunct(Vector3 screenPoint)
     {
         RaycastHit hit;
-        Ray ray = Camera.main.ScreenPointToRay(tach + (Vector3.forward * 4.71f));
+        Ray ray = Camera.main.ScreenPointToRay(screenPoint + (Vector3.forward * 4.71f));
         if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;

@@ -437,12 +437,12 @@ public class ZadnjiEkran : MonoBehaviour
         this.gameObject.SetActive(false);
     }
 
-    private string RaycastFunct(Vector3 tach)
+    private string RaycastFunct(Vector3 screenPoint)
     {
         RaycastHit hit;
         // Casts a ray up to 30 units and returns the name of the first collider hit, or an empty
         // string when nothing is hit.
-        Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        Ray ray = Camera.main.ScreenPointToRay(screenPoint + Vector3.forward * 4.71f);
         if (Physics.Raycast(ray, out hit, 30))
         {
             return hit.transform.name;
