@@ -36,37 +36,37 @@ public class Sound : MonoBehaviour {
 				// This local shadows the field, so the field keeps the value read in Start.
 				int sound = PlayerPrefs.GetInt ("sound", 0);
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button1";
-				GameObject user = GameObject.Find (putanja);
+				GameObject dugme = GameObject.Find (putanja);
 				// The clip is assigned even with sound off, so the button's source already holds
 				// it for any later Play.
-				user.GetComponent<AudioSource>().clip = introduceDinah;
+				dugme.GetComponent<AudioSource>().clip = introduceDinah;
 				if (sound == 1) {
-			user.GetComponent<AudioSource>().Play ();
+			dugme.GetComponent<AudioSource>().Play ();
 			// Volume is set after Play starts and applies to the clip already playing; the
 			// Character4 method below never sets it.
-			user.GetComponent<AudioSource>().volume = 1.2f;
+			dugme.GetComponent<AudioSource>().volume = 1.2f;
 				}
 		}
 		public	AudioClip		introduceAria;
 		public	void			PlayIntroduceAria() {
 				int sound = PlayerPrefs.GetInt ("sound", 0);
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button2";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().clip = introduceAria;
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().clip = introduceAria;
 				if (sound == 1) {
-			user.GetComponent<AudioSource>().Play ();
-			user.GetComponent<AudioSource>().volume = 1.2f;
+			dugme.GetComponent<AudioSource>().Play ();
+			dugme.GetComponent<AudioSource>().volume = 1.2f;
 				}
 		}
 		public	AudioClip		introducePhilip;
 		public	void			PlayIntroducePhilip() {
 				int sound = PlayerPrefs.GetInt ("sound", 0);
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button3";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().clip = introducePhilip;
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().clip = introducePhilip;
 				if (sound == 1) {
-			user.GetComponent<AudioSource>().Play ();
-			user.GetComponent<AudioSource>().volume = 1.2f;
+			dugme.GetComponent<AudioSource>().Play ();
+			dugme.GetComponent<AudioSource>().volume = 1.2f;
 				}
 		}
 
@@ -74,33 +74,33 @@ public class Sound : MonoBehaviour {
 		public	void			PlayIntroduceCharacter4() {
 				int sound = PlayerPrefs.GetInt ("sound", 0);
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button4";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().clip = introduceCharacter4;
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().clip = introduceCharacter4;
 				if (sound == 1) {
-			user.GetComponent<AudioSource>().Play ();
+			dugme.GetComponent<AudioSource>().Play ();
 				}
 		}
 
 		public	void			StopIntroduceCharacter1() {
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button1";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().Stop();
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().Stop();
 		}
 
 		public	void			StopIntroduceCharacter2() {
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button2";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().Stop();
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().Stop();
 		}
 		public	void			StopIntroduceCharacter3() {
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button3";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().Stop();
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().Stop();
 		}
 		public	void			StopIntroduceCharacter4() {
 				string putanja = "Characters/Holder/ScrollRect/Holder/Button4";
-				GameObject user = GameObject.Find (putanja);
-				user.GetComponent<AudioSource>().Stop();
+				GameObject dugme = GameObject.Find (putanja);
+				dugme.GetComponent<AudioSource>().Stop();
 		}
 
 		public	void			PlayClickSound() {
